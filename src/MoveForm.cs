@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using System.Collections;
 using System.Collections.Generic;
 using TalnoVan;
-using TalnoVan.Util;
 using System.Text;
 using System.ComponentModel;
 

@@ -278,9 +278,9 @@ namespace TalnoVan
         {
             get
             {
-                // CodeBase is the assembly's location. GetDirectoryName strips the file name, and
+                // Location is the assembly's local path. GetDirectoryName strips the file name, and
                 // the short path "\sys.xml" is appended to it.
-                string codeBase = Assembly.GetExecutingAssembly().GetName().CodeBase;
+                string codeBase = Assembly.GetExecutingAssembly().Location;
                   
                 return Path.GetDirectoryName(codeBase);
             }
@@ -290,7 +290,7 @@ namespace TalnoVan
         {
             get
             {
-                string codeBase = Assembly.GetExecutingAssembly().GetName().CodeBase;
+                string codeBase = Assembly.GetExecutingAssembly().Location;
 
                 return Path.GetDirectoryName(codeBase) + m_configShortPath;
             }

@@ -1,0 +1,265 @@
+// Stand-in for the warehouse ERP server that the handheld talks to (not the real ERP).
+// It keeps users, customers, products, stock and the warehouse's tasks in memory, seeded from
+// erp-data.json, answers the calls listed in shared/ERP-CALLS.md from that data, and changes it
+// as uploads arrive. Replies are {"status":..,"info":..,"data":..} as the screens read them.
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Text;
+using System.Threading;
+using Newtonsoft.Json;
+using Newtonsoft.Json.Linq;
+
+namespace ErpStub
+{
+    public class ErpServer
+    {
+        private readonly HttpListener listener = new HttpListener();
+        private readonly Dictionary<string, Func<Dictionary<string, string>, JObject>> calls;
+        private Thread thread;
+        public JObject Data;
+        private string session = string.Empty;
+
+        public ErpServer(string dataFile)
+        {
+            Data = JObject.Parse(File.ReadAllText(dataFile));
+            calls = new Dictionary<string, Func<Dictionary<string, string>, JObject>>
+            {
+                { "Wmlocal/qpd", QueryProduct },
+                { "Product/Location", ProductLocation },
+            };
+        }
+
+        public static void Main(string[] args)
+        {
+            string dataFile = args.Length > 1 ? args[1] : Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "erp-data.json");
+            ErpServer server = new ErpServer(dataFile);
+            server.Start(int.Parse(args[0]));
+            Console.WriteLine("ERP stub on http://127.0.0.1:{0}/", args[0]);
+            Thread.Sleep(Timeout.Infinite);
+        }
+
+        public void Start(int port)
+        {
+            listener.Prefixes.Add(string.Format("http://127.0.0.1:{0}/", port));
+            listener.Start();
+            thread = new Thread(Serve) { IsBackground = true };
+            thread.Start();
+        }
+
+        public void Stop()
+        {
+            listener.Close();
+        }
+
+        private void Serve()
+        {
+            while (listener.IsListening)
+            {
+                HttpListenerContext context;
+                try { context = listener.GetContext(); }
+                catch (Exception) { return; }
+                string body;
+                using (StreamReader reader = new StreamReader(context.Request.InputStream, Encoding.UTF8))
+                {
+                    body = reader.ReadToEnd();
+                }
+                string path = context.Request.Url.AbsolutePath.Trim('/');
+                JObject reply;
+                lock (Data)
+                {
+                    Func<Dictionary<string, string>, JObject> call;
+                    try
+                    {
+                        reply = calls.TryGetValue(path, out call) ? call(ParseBody(body)) : Fail("未知的调用：" + path);
+                    }
+                    catch (Exception ex)
+                    {
+                        reply = Fail(ex.Message);
+                    }
+                }
+                byte[] bytes = Encoding.UTF8.GetBytes(reply.ToString(Formatting.None));
+                context.Response.ContentType = "application/json; charset=utf-8";
+                context.Response.ContentLength64 = bytes.Length;
+                context.Response.OutputStream.Write(bytes, 0, bytes.Length);
+                context.Response.Close();
+            }
+        }
+
+        #region protocol
+        /// <summary>
+        /// Splits k=v&amp;k=v and decodes each value as TLocal.UrlEncode wrote it: %xx for a byte,
+        /// or %x for a byte under 0x10 (then followed by a character that is not a hex digit).
+        /// </summary>
+        public static Dictionary<string, string> ParseBody(string body)
+        {
+            Dictionary<string, string> form = new Dictionary<string, string>();
+            foreach (string pair in body.Split(new[] { '&' }, StringSplitOptions.RemoveEmptyEntries))
+            {
+                int eq = pair.IndexOf('=');
+                if (eq < 0) { form[pair] = string.Empty; continue; }
+                form[pair.Substring(0, eq)] = Decode(pair.Substring(eq + 1));
+            }
+            return form;
+        }
+
+        private static string Decode(string text)
+        {
+            List<byte> bytes = new List<byte>();
+            for (int i = 0; i < text.Length; i++)
+            {
+                if (text[i] == '%' && i + 1 < text.Length && Uri.IsHexDigit(text[i + 1]))
+                {
+                    int n = (i + 2 < text.Length && Uri.IsHexDigit(text[i + 2])) ? 2 : 1;
+                    bytes.Add(Convert.ToByte(text.Substring(i + 1, n), 16));
+                    i += n;
+                }
+                else
+                {
+                    bytes.AddRange(Encoding.UTF8.GetBytes(text[i].ToString()));
+                }
+            }
+            return Encoding.UTF8.GetString(bytes.ToArray());
+        }
+
+        private static JObject Reply(string status, object info, JToken data)
+        {
+            return new JObject { { "status", status }, { "info", JToken.FromObject(info) }, { "data", data ?? new JArray() } };
+        }
+
+        private static JObject Ok(JToken data, string info = "")
+        {
+            return Reply("1", info, data);
+        }
+
+        private static JObject Fail(string info)
+        {
+            return Reply("0", info, null);
+        }
+
+        private static string Get(Dictionary<string, string> form, string key)
+        {
+            string value;
+            return form.TryGetValue(key, out value) ? value : string.Empty;
+        }
+
+        private static int Int(string text)
+        {
+            int value;
+            return int.TryParse(text, out value) ? value : 0;
+        }
+        #endregion
+
+        #region data
+        private JArray Table(string name)
+        {
+            if (Data[name] == null) { Data[name] = new JArray(); }
+            return (JArray)Data[name];
+        }
+
+        private JObject Product(string pid)
+        {
+            return Table("products").Cast<JObject>().FirstOrDefault(p => (string)p["pid"] == pid);
+        }
+
+        /// <summary>
+        /// A product as the screens read it: every field as text.
+        /// </summary>
+        private JObject ProductReply(JObject product)
+        {
+            JObject reply = new JObject();
+            foreach (JProperty field in product.Properties())
+            {
+                reply[field.Name] = (string)field.Value;
+            }
+            return reply;
+        }
+
+        /// <summary>
+        /// Adds qty pieces (negative takes them out) of a product at a location and lot to stock;
+        /// a row that drops to zero leaves the stock.
+        /// </summary>
+        public void AddStock(string location, string pid, string lotno, string mdate, string capacity, int qty)
+        {
+            JArray stock = Table("stock");
+            JObject row = stock.Cast<JObject>().FirstOrDefault(s => (string)s["location"] == location && (string)s["pid"] == pid
+                && (string)s["lotno"] == lotno && (string)s["mdate"] == mdate && (string)s["capacity"] == capacity);
+            if (row == null)
+            {
+                row = new JObject { { "location", location }, { "pid", pid }, { "lotno", lotno }, { "mdate", mdate }, { "capacity", capacity }, { "qty", 0 } };
+                stock.Add(row);
+            }
+            row["qty"] = (int)row["qty"] + qty;
+            if ((int)row["qty"] <= 0) { row.Remove(); }
+        }
+        #endregion
+
+        #region shared
+        private static readonly string[] ProductKeys = { "barcode", "pdno", "code", "name" };
+
+        private JObject QueryProduct(Dictionary<string, string> form)
+        {
+            int stp = Int(Get(form, "stp"));
+            int cuid = Int(Get(form, "cuid"));
+            JArray data = new JArray();
+            if (stp == 3)
+            {
+                foreach (JObject row in Table("stock").Cast<JObject>().Where(s => (string)s["location"] == Get(form, "location")))
+                {
+                    JObject pd = ProductReply(Product((string)row["pid"]));
+                    pd["capacity"] = (string)row["capacity"];
+                    pd["mount"] = (string)row["qty"];
+                    pd["lotno"] = (string)row["lotno"];
+                    pd["mdate"] = (string)row["mdate"];
+                    pd["location"] = (string)row["location"];
+                    data.Add(pd);
+                }
+            }
+            else if (stp == 1 || stp == 2)
+            {
+                string code = Get(form, stp == 1 ? "pkbar" : "pabar");
+                JObject box = Table("boxes").Cast<JObject>().FirstOrDefault(b => (string)b["code"] == code);
+                if (box != null)
+                {
+                    foreach (JObject item in box["items"])
+                    {
+                        JObject pd = ProductReply(Product((string)item["pid"]));
+                        foreach (string key in new[] { "mount", "lotno", "mdate", "capacity" })
+                        {
+                            if (item[key] != null) { pd[key] = (string)item[key]; }
+                        }
+                        pd["location"] = (string)box["location"];
+                        data.Add(pd);
+                    }
+                }
+            }
+            else
+            {
+                foreach (JObject product in Table("products"))
+                {
+                    if (cuid != 0 && (int)product["cuid"] != cuid) { continue; }
+                    if (ProductKeys.Where(form.ContainsKey).All(k => (string)product[k] == form[k])
+                        && ProductKeys.Any(form.ContainsKey))
+                    {
+                        data.Add(ProductReply(product));
+                    }
+                }
+            }
+            return data.Count > 0 ? Ok(data) : Fail("没有找到相应的产品！");
+        }
+
+        private JObject ProductLocation(Dictionary<string, string> form)
+        {
+            JArray data = new JArray();
+            foreach (var g in Table("stock").Cast<JObject>().Where(s => (string)s["pid"] == Get(form, "pid"))
+                .GroupBy(s => (string)s["location"]))
+            {
+                data.Add(new JArray(g.Key, g.Sum(s => (int)s["qty"]).ToString()));
+            }
+            return data.Count > 0 ? Ok(data) : Fail("该产品没有库存！");
+        }
+        #endregion
+    }
+}

@@ -1,0 +1,38 @@
+using System;
+using System.IO;
+using System.Reflection;
+using ErpStub;
+using TalnoVan;
+using Xunit;
+
+namespace TalnoVan.Tests
+{
+    /// <summary>
+    /// Hosts the ERP stub in-process on a loopback port, with fresh seed data for each test
+    /// class, and points the program's settings at it.
+    /// </summary>
+    public class Harness : IDisposable
+    {
+        private static int nextPort = 18090;
+        public readonly ErpServer Server;
+        public readonly string Dir = Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location);
+
+        public Harness()
+        {
+            Server = new ErpServer(Path.Combine(Dir, "erp-data.json"));
+            int port = nextPort++;
+            Server.Start(port);
+            TLocal.S_General.ServiceAddress = string.Format("http://127.0.0.1:{0}/", port);
+        }
+
+        public void Dispose()
+        {
+            Server.Stop();
+        }
+    }
+
+    [CollectionDefinition("app", DisableParallelization = true)]
+    public class AppCollection
+    {
+    }
+}
