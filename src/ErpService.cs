@@ -1,3 +1,4 @@
+using System;
 using System.IO;
 using System.Net;
 using System.Text;
@@ -9,6 +10,37 @@ namespace TalnoVan
     /// </summary>
     public class ErpService
     {
+        /// <summary>
+        /// Checks TLocal.UserName and TLocal.Verify with this device at the server. Gives 1 and
+        /// fills the user's details from the reply when the server accepts them, -1 when it
+        /// refuses; network failures throw.
+        /// </summary>
+        public int Login()
+        {
+            JsonObject jo = new JsonObject(post("Login", string.Format("user={0}&verify={1}&device={2}",
+                TLocal.UrlEncode(TLocal.UserName), TLocal.UrlEncode(TLocal.Verify),
+                TLocal.UrlEncode(TLocal.S_General.DeviceID))));
+            if (!jo["status"].Value.Equals("1"))
+            {
+                return -1;
+            }
+            JsonProperty data = jo["data"];
+            TLocal.RealName = data["realname"].Value;
+            TLocal.SuperPass = data["superpass"].Value;
+            TLocal.LoginTime = DateTime.Parse(data["time"].Value);
+            TLocal.SysTime = data["time"].Value;
+            return 1;
+        }
+
+        /// <summary>
+        /// Ends the user's session at the server: 1 when the server confirms.
+        /// </summary>
+        public int Logout()
+        {
+            JsonObject jo = new JsonObject(post("Logout", "user=" + TLocal.UrlEncode(TLocal.UserName)));
+            return jo["status"].Value.Equals("1") ? 1 : 0;
+        }
+
         /// <summary>
         /// Posts a body that the caller has already encoded (k=v&amp;k=v) to the service address
         /// plus path and returns the reply text. Network and HTTP failures throw.

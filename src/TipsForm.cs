@@ -25,7 +25,6 @@ namespace TalnoVan
             this.timer.Tick += (s, e) => { this.timer.Stop(); this.Hide(); };
             this.BackColor = SystemColors.Info;
             this.FormBorderStyle = FormBorderStyle.None;
-            this.ShowInTaskbar = false;
             this.TopMost = true;
             this.StartPosition = FormStartPosition.Manual;
             this.Width = 238;
@@ -34,6 +33,17 @@ namespace TalnoVan
         protected override bool ShowWithoutActivation
         {
             get { return true; }
+        }
+
+        protected override void WndProc(ref Message m)
+        {
+            // Close() sends WM_CLOSE, which Mono ignores while a modal screen is the active form.
+            if (m.Msg == 0x0010)
+            {
+                Dispose();
+                return;
+            }
+            base.WndProc(ref m);
         }
 
         public new void Show()

@@ -19,11 +19,22 @@ namespace TalnoVan
             this.BackColor = SystemColors.Info;
             this.FormBorderStyle = FormBorderStyle.FixedSingle;
             this.ControlBox = false;
-            this.ShowInTaskbar = false;
             this.TopMost = true;
             this.StartPosition = FormStartPosition.CenterScreen;
             this.ClientSize = new Size(200, 60);
             this.Text = "请稍候";
+        }
+
+        protected override void WndProc(ref Message m)
+        {
+            // Close() sends WM_CLOSE, which Mono ignores while a modal screen is the active form;
+            // the wait box goes away all the same.
+            if (m.Msg == 0x0010)
+            {
+                Dispose();
+                return;
+            }
+            base.WndProc(ref m);
         }
 
         public string m_message

@@ -16,20 +16,10 @@ namespace TalnoVan.Tests
             this.h = h;
         }
 
-        private static void WriteDefaultConfig()
-        {
-            using (Stream res = typeof(TLocal).Assembly.GetManifestResourceStream("TalnoVan.Resource.sys.xml"))
-            using (FileStream file = File.Create(TLocal.P_ConfigFullPath))
-            {
-                res.CopyTo(file);
-            }
-        }
-
         [Fact]
         public void SettingsRoundTripThroughSysXml()
         {
-            WriteDefaultConfig();
-            TLocal.ReadSettings();
+            h.Config(false);
             Assert.Equal(typeof(TLocal).Assembly.GetName().Version.ToString(), TLocal.S_General.Version);
             Assert.True(TLocal.IsPos("A01-01-01"));
 
@@ -57,8 +47,7 @@ namespace TalnoVan.Tests
             TLocal.ReadSettings();
             Assert.Equal(typeof(TLocal).Assembly.GetName().Version.ToString(), TLocal.S_General.Version);
             Assert.True(TLocal.S_General.IsManuMount);
-            WriteDefaultConfig();
-            TLocal.ReadSettings();
+            h.Config(false);
         }
 
         [Fact]

@@ -25,6 +25,26 @@ namespace TalnoVan.Tests
             TLocal.S_General.ServiceAddress = string.Format("http://127.0.0.1:{0}/", port);
         }
 
+        /// <summary>
+        /// Writes the default sys.xml next to the program, pointed at this stub server, with a
+        /// saved login or none.
+        /// </summary>
+        public void Config(bool loggedIn)
+        {
+            string address = TLocal.S_General.ServiceAddress;
+            using (Stream res = typeof(TLocal).Assembly.GetManifestResourceStream("TalnoVan.Resource.sys.xml"))
+            using (FileStream file = File.Create(TLocal.P_ConfigFullPath))
+            {
+                res.CopyTo(file);
+            }
+            TLocal.ReadSettings();
+            TLocal.S_General.ServiceAddress = address;
+            TLocal.UserName = "admin";
+            TLocal.Verify = loggedIn ? "123456" : string.Empty;
+            TLocal.saveConfig();
+            TLocal.ReadSettings();
+        }
+
         public void Dispose()
         {
             Server.Stop();

@@ -29,6 +29,13 @@ namespace ErpStub
             {
                 { "Wmlocal/qpd", QueryProduct },
                 { "Product/Location", ProductLocation },
+                { "Login", Login },
+                { "Logout", form => Ok(null) },
+                { "Product/custom", form => Ok(Rows(Table("customers"), "warehouse", "name", "cuid")) },
+                { "Pkbar/custom", form => Ok(Rows(Table("customers"), "bcregx", "pkregx", "name", "cuid")) },
+                { "Product/nobar", form => Ok(Rows(Table("products").Where(p => (string)p["cuid"] == Get(form, "cuid") && (string)p["barcode"] == ""), "pid", "pdno", "name")) },
+                { "Product/setbar", SetBarcode },
+                { "Pkbar/save", SaveCaseCodes },
             };
         }
 
@@ -153,6 +160,14 @@ namespace ErpStub
         #endregion
 
         #region data
+        /// <summary>
+        /// The given fields of each row, as arrays of text.
+        /// </summary>
+        private static JArray Rows(IEnumerable<JToken> rows, params string[] fields)
+        {
+            return new JArray(rows.Select(r => new JArray(fields.Select(f => (string)r[f]))));
+        }
+
         private JArray Table(string name)
         {
             if (Data[name] == null) { Data[name] = new JArray(); }
@@ -196,6 +211,36 @@ namespace ErpStub
         }
         #endregion
 
+        #region login and products
+        private JObject Login(Dictionary<string, string> form)
+        {
+            JObject user = Table("users").Cast<JObject>().FirstOrDefault(u => (string)u["name"] == Get(form, "user") && (string)u["password"] == Get(form, "verify"));
+            if (user == null) { return Fail("用户名或密码错误！"); }
+            return Ok(new JObject { { "realname", user["realname"] }, { "superpass", user["superpass"] }, { "time", DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") } });
+        }
+
+        private JObject SetBarcode(Dictionary<string, string> form)
+        {
+            string barcode = Get(form, "barcode");
+            if (Table("products").Any(p => (string)p["barcode"] == barcode)) { return Fail("该条码已被其他产品使用！"); }
+            JObject product = Product(Get(form, "pid"));
+            if (product == null) { return Fail("没有找到相应的产品！"); }
+            product["barcode"] = barcode;
+            return Ok(null);
+        }
+
+        private JObject SaveCaseCodes(Dictionary<string, string> form)
+        {
+            foreach (JArray row in JArray.Parse(Get(form, "d")))
+            {
+                JObject product = Table("products").Cast<JObject>().FirstOrDefault(p => (string)p["barcode"] == (string)row[1] && (string)p["cuid"] == Get(form, "cuid"));
+                if (product == null) { return Fail("没有找到条码" + row[1] + "的产品！"); }
+                Table("pkbars").Add(new JObject { { "code", row[0] }, { "pid", product["pid"] } });
+            }
+            return Ok(null);
+        }
+        #endregion
+
         #region shared
         private static readonly string[] ProductKeys = { "barcode", "pdno", "code", "name" };
 
@@ -221,6 +266,12 @@ namespace ErpStub
             {
                 string code = Get(form, stp == 1 ? "pkbar" : "pabar");
                 JObject box = Table("boxes").Cast<JObject>().FirstOrDefault(b => (string)b["code"] == code);
+                JObject caseCode = Table("pkbars").Cast<JObject>().FirstOrDefault(b => (string)b["code"] == code);
+                if (box == null && caseCode != null)
+                {
+                    data.Add(ProductReply(Product((string)caseCode["pid"])));
+                    data[0]["mount"] = "1";
+                }
                 if (box != null)
                 {
                     foreach (JObject item in box["items"])
