@@ -320,7 +320,7 @@ namespace TalnoVan {
 				    	
 				    	// 下边的索引值全>-1
 				    	for (int k=j;k<lvScanStat.Items.Count;k++) {
-				    		if (lvScanStat.Items[k].SubItems[0].Text.Equals(posCode)) {
+				    		if (lvScanStat.Items[k].SubItems[1].Text.Equals(posCode)) {
 				    			pkg=String.Format(pkFmt,lvScanStat.Items[k].SubItems[0].Text,lvScanStat.Items[k].SubItems[4].Text);
 				    			bufCode[pkg]=(int)bufCode[pkg]-1;
 				    		}
@@ -330,7 +330,7 @@ namespace TalnoVan {
 				}
 					
 				lvScanInfo.Items.Remove(lvScanInfo.Items[idx]);
-				scnCount-=qty;
+				scnCount-=(TLocal.IntVal(cap)>0)?TLocal.IntVal(cap)*qty:qty;
 				statusBar.Text=String.Format("合计{0}件,最后删除:{1}件",
 				    Convert.ToString(scnCount),qty.ToString());
     			
@@ -476,7 +476,7 @@ namespace TalnoVan {
 						JsonProperty jp=json["data"];
 						for (int i=0;i<jp.Count;i++) {
 							// [LOCA,IID]
-							lvScanStat.Items.Add(new ListViewItem(new String[]{"0",jp[i][0].Value,"","0",String.Empty}));
+							lvScanStat.Items.Add(new ListViewItem(new String[]{"0",jp[i][0].Value,"","0",String.Empty,String.Empty}));
 							// bufPos indexes match the stat rows, because the list is filled in
 							// the same order starting from row 0.
 							bufPos.Add(jp[i][0].Value,i);
@@ -715,6 +715,7 @@ namespace TalnoVan {
 		    this.lvScanInfo.Columns.Add(this.columnHeader19);
 		    this.lvScanInfo.Columns.Add(this.columnHeader21);
 		    this.lvScanInfo.FullRowSelect = true;
+		    this.lvScanInfo.MultiSelect = false;
 		    this.lvScanInfo.Location = new System.Drawing.Point(-1, 0);
 		    this.lvScanInfo.Name = "lvScanInfo";
 		    this.lvScanInfo.Size = new System.Drawing.Size(235, 197);

@@ -25,6 +25,14 @@ namespace TalnoVan
             this.Text = "请稍候";
         }
 
+        /// <summary>
+        /// The screen underneath keeps the focus, so the trigger key still reaches it afterwards.
+        /// </summary>
+        protected override bool ShowWithoutActivation
+        {
+            get { return true; }
+        }
+
         protected override void WndProc(ref Message m)
         {
             // Close() sends WM_CLOSE, which Mono ignores while a modal screen is the active form;

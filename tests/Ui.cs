@@ -102,12 +102,12 @@ namespace TalnoVan.Tests
         }
 
         /// <summary>
-        /// Presses a button, or clicks a menu item, held in the form's field name.
+        /// Presses a button, or clicks a menu item, held in the form's field name (the form need not be shown).
         /// </summary>
         public static void Click(object form, string name)
         {
             object c = Field(form, name);
-            if (c is Button) ((Button)c).PerformClick();
+            if (c is Button) Call(c, "OnClick", EventArgs.Empty); // also on a tab page not in front
             else ((MenuItem)c).PerformClick();
         }
 

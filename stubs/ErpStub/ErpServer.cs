@@ -36,6 +36,11 @@ namespace ErpStub
                 { "Product/nobar", form => Ok(Rows(Table("products").Where(p => (string)p["cuid"] == Get(form, "cuid") && (string)p["barcode"] == ""), "pid", "pdno", "name")) },
                 { "Product/setbar", SetBarcode },
                 { "Pkbar/save", SaveCaseCodes },
+                { "WmsCount/custom", form => Ok(Rows(Table("customers"), "cuid", "name", "rule")) },
+                { "WmsCount", SaveCount },
+                { "Check/sel", CheckSheets },
+                { "Check/scan", form => Ok(new JArray(Sheet("checks", Get(form, "id"))["locations"].Select(l => new JArray((string)l, Get(form, "id"))))) },
+                { "Check/save", SaveCheck },
             };
         }
 
@@ -174,6 +179,24 @@ namespace ErpStub
             return (JArray)Data[name];
         }
 
+        private JObject Customer(string cuid)
+        {
+            return Table("customers").Cast<JObject>().First(c => (string)c["cuid"] == cuid);
+        }
+
+        private JObject Sheet(string table, string wiid)
+        {
+            return Table(table).Cast<JObject>().First(t => (string)t["wiid"] == wiid);
+        }
+
+        /// <summary>
+        /// Pieces of an upload row: mounts of capacity pieces each, or loose pieces.
+        /// </summary>
+        private static int Pieces(JToken mounts, JToken capacity)
+        {
+            return (int)capacity > 0 ? (int)capacity * (int)mounts : (int)mounts;
+        }
+
         private JObject Product(string pid)
         {
             return Table("products").Cast<JObject>().FirstOrDefault(p => (string)p["pid"] == pid);
@@ -238,6 +261,50 @@ namespace ErpStub
                 Table("pkbars").Add(new JObject { { "code", row[0] }, { "pid", product["pid"] } });
             }
             return Ok(null);
+        }
+        #endregion
+
+        #region count and stock-take
+        private JObject SaveCount(Dictionary<string, string> form)
+        {
+            foreach (JArray row in JArray.Parse(Get(form, "d")))
+            {
+                Table("counts").Add(new JObject { { "sn", Get(form, "sn") }, { "cuid", Get(form, "cuid") }, { "barcode", row[0] }, { "pid", (string)row[3] }, { "stp", (string)row[4] }, { "pieces", Pieces(row[1], row[2]) } });
+            }
+            return Ok(null);
+        }
+
+        private JObject CheckSheets(Dictionary<string, string> form)
+        {
+            if (Get(form, "ot") == "2")
+            {
+                return Ok(new JArray(Table("customers").Select(c => new JArray("0", (string)c["cuid"], (string)c["rule"], "", (string)c["name"], "", "", ""))));
+            }
+            return Ok(new JArray(Table("checks").Select(c =>
+            {
+                JObject cu = Customer((string)c["cuid"]);
+                int pieces = Table("stock").Where(r => c["locations"].Any(l => (string)l == (string)r["location"])).Sum(r => (int)r["qty"]);
+                return new JArray((string)c["wiid"], (string)c["cuid"], (string)cu["rule"], (string)c["no"], (string)cu["name"], (string)c["date"], pieces.ToString(), (string)c["desc"]);
+            })));
+        }
+
+        /// <summary>
+        /// Sets the counted pieces of each product at each location: its old stock rows there
+        /// give way to the counted ones, which keep the old lot.
+        /// </summary>
+        private JObject SaveCheck(Dictionary<string, string> form)
+        {
+            JArray rows = JArray.Parse(Get(form, "d"));
+            foreach (var place in rows.GroupBy(r => new { location = (string)r[0], pid = (string)r[1] }))
+            {
+                List<JObject> old = Table("stock").Cast<JObject>().Where(r => (string)r["location"] == place.Key.location && (string)r["pid"] == place.Key.pid).ToList();
+                old.ForEach(r => r.Remove());
+                foreach (JToken row in place)
+                {
+                    AddStock(place.Key.location, place.Key.pid, old.Count > 0 ? (string)old[0]["lotno"] : "", old.Count > 0 ? (string)old[0]["mdate"] : "", (string)row[3], Pieces(row[2], row[3]));
+                }
+            }
+            return Reply("2", "", null);
         }
         #endregion
 
