@@ -137,7 +137,7 @@ namespace TalnoVan
             else//count+=scan.mount
             {
                 // When the parsed data has no "mount", each repeat scan adds 1 to the quantity.
-                nudMount.Value = nudMount.Value + (TLocal.IntVal(kvscan.Contains("mount") ? kvscan["mount"] : 1));
+                nudMount.Value = nudMount.Value + (TLocal.IntVal(kvscan.Contains("mount") ? kvscan["mount"] : "1"));
                 updScan();
             }
             sysup = false;
@@ -843,6 +843,7 @@ namespace TalnoVan
             lblCu = new Label();
             label3 = new Label();
             btnInit = new Button();
+            btnCache = new Button();
             lblNo = new Label();
             label2 = new Label();
             txtRemark = new TextBox();
@@ -1237,6 +1238,7 @@ namespace TalnoVan
             lvScanStat.Size = new Size(235, 222);
             lvScanStat.TabIndex = 1;
             lvScanStat.View = View.Details;
+            lvScanStat.ItemActivate += new System.EventHandler(this.lvScanStat_ItemActivate);
             // 
             // columnHeader14
             // 
@@ -1313,6 +1315,7 @@ namespace TalnoVan
             tabPageData.Controls.Add(lblCu);
             tabPageData.Controls.Add(label3);
             tabPageData.Controls.Add(btnInit);
+            tabPageData.Controls.Add(btnCache);
             tabPageData.Controls.Add(lblNo);
             tabPageData.Controls.Add(label2);
             tabPageData.Controls.Add(txtRemark);
@@ -1402,6 +1405,15 @@ namespace TalnoVan
             btnInit.TabIndex = 12;
             btnInit.Text = "初始化";
             btnInit.Click += new System.EventHandler(this.btnInit_Click);
+            // 
+            // btnCache
+            // 
+            btnCache.Location = new Point(77, 170);
+            btnCache.Name = "btnCache";
+            btnCache.Size = new Size(75, 22);
+            btnCache.TabIndex = 13;
+            btnCache.Text = "清空缓存";
+            btnCache.Click += new System.EventHandler(this.btnCache_Click);
             // 
             // lblNo
             // 
@@ -1656,6 +1668,7 @@ namespace TalnoVan
         private Label lblCu;
         private Label label3;
         private Button btnInit;
+        private Button btnCache;
         private Label lblNo;
         private Label label2;
         private TextBox txtRemark;

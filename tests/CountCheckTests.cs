@@ -24,7 +24,7 @@ namespace TalnoVan.Tests
         private static void Choose(Form f, int row)
         {
             Ui.Get<ListView>(f, "lvSel").Items[row].Selected = true;
-            Ui.Call(f, "lvSel_ItemActivate", f, EventArgs.Empty);
+            Ui.Call(Ui.Get<ListView>(f, "lvSel"), "OnItemActivate", EventArgs.Empty);
         }
 
         /// <summary>
@@ -57,8 +57,8 @@ namespace TalnoVan.Tests
             Assert.Equal(1, info.Items.Count);
             Assert.Equal("10", Ui.Get<Label>(f, "lblMount").Text);
             Select(info, 0);
-            Assert.Equal(new[] { "数值必须大于零！" }, Ui.Run(() => Ui.Call(f, "lvScanInfo_ItemActivate", f, EventArgs.Empty), onDialog: Ui.Type("0")));
-            Ui.Run(() => Ui.Call(f, "lvScanInfo_ItemActivate", f, EventArgs.Empty), onDialog: Ui.Type("3"));
+            Assert.Equal(new[] { "数值必须大于零！" }, Ui.Run(() => Ui.Call(Ui.Get<ListView>(f, "lvScanInfo"), "OnItemActivate", EventArgs.Empty), onDialog: Ui.Type("0")));
+            Ui.Run(() => Ui.Call(Ui.Get<ListView>(f, "lvScanInfo"), "OnItemActivate", EventArgs.Empty), onDialog: Ui.Type("3"));
             Assert.Equal("3", Ui.Row(info, 0)[4]);
             Assert.Equal("30", Ui.Get<Label>(f, "lblMount").Text);
             Assert.Equal(new[] { "上传数据成功，需要清空已上传的数据吗?" }, Ui.Run(() => Ui.Click(f, "upload"), DialogResult.No));

@@ -41,6 +41,9 @@ namespace ErpStub
                 { "Check/sel", CheckSheets },
                 { "Check/scan", form => Ok(new JArray(Sheet("checks", Get(form, "id"))["locations"].Select(l => new JArray((string)l, Get(form, "id"))))) },
                 { "Check/save", SaveCheck },
+                { "WmsIn/sel", InboundTasks },
+                { "WmsIn/scan", InboundProducts },
+                { "WmsIn/save", SaveInbound },
             };
         }
 
@@ -303,6 +306,45 @@ namespace ErpStub
                 {
                     AddStock(place.Key.location, place.Key.pid, old.Count > 0 ? (string)old[0]["lotno"] : "", old.Count > 0 ? (string)old[0]["mdate"] : "", (string)row[3], Pieces(row[2], row[3]));
                 }
+            }
+            return Reply("2", "", null);
+        }
+        #endregion
+
+        #region inbound
+        private JObject InboundTasks(Dictionary<string, string> form)
+        {
+            if (Get(form, "ot") == "3")
+            {
+                return Ok(new JArray(Table("customers").Select(c => new JArray((string)c["cuid"], "0", "", (string)c["name"], "", ""))));
+            }
+            return Ok(new JArray(Table("inbound").Where(t => (string)t["ot"] == Get(form, "ot")).Select(t => new JArray((string)t["cuid"], (string)t["id"],
+                (string)t["no"], (string)Customer((string)t["cuid"])["name"], t["lines"].Sum(l => (int)l["pieces"]).ToString(), (string)t["custno"]))));
+        }
+
+        /// <summary>
+        /// The products of a receipt or an order, or all of the customer's (ot 3), with its scan rule.
+        /// </summary>
+        private JObject InboundProducts(Dictionary<string, string> form)
+        {
+            IEnumerable<JObject> products = Table("products").Cast<JObject>().Where(p => (string)p["cuid"] == Get(form, "cuid"));
+            if (Get(form, "ot") != "3")
+            {
+                JObject task = Table("inbound").Cast<JObject>().First(t => (string)t["id"] == Get(form, "bid"));
+                products = task["lines"].Select(l => Product((string)l["pid"]));
+            }
+            return Ok(new JArray(products.Select(ProductReply)), (string)Customer(Get(form, "cuid"))["rule"]);
+        }
+
+        /// <summary>
+        /// Puts each row's pieces into stock at its location, or on its pallet when it has none.
+        /// </summary>
+        private JObject SaveInbound(Dictionary<string, string> form)
+        {
+            foreach (JArray row in JArray.Parse(Get(form, "d")))
+            {
+                string location = (string)row[1] != "" ? (string)row[1] : (string)row[8];
+                AddStock(location, (string)row[0], (string)row[4], (string)row[5], (string)row[3], Pieces(row[2], row[3]));
             }
             return Reply("2", "", null);
         }
