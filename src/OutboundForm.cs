@@ -346,6 +346,7 @@ namespace TalnoVan
             this.lvScanInfo.Columns.Add(this.columnHeader27);
             this.lvScanInfo.Columns.Add(this.columnHeader30);
             this.lvScanInfo.FullRowSelect = true;
+            this.lvScanInfo.MultiSelect = false;
             this.lvScanInfo.Location = new System.Drawing.Point(-1, 0);
             this.lvScanInfo.Name = "lvScanInfo";
             this.lvScanInfo.Size = new System.Drawing.Size(235, 197);
@@ -972,9 +973,9 @@ namespace TalnoVan
                             // back to black.
                             v.ForeColor = Color.Blue;
                         }
-                        statusBar.Text = string.Format("合计{0}件,最后扫描:{1}", scaned, barText);
                         wd.AddSerial();
                         scaned += mount;
+                        statusBar.Text = string.Format("合计{0}件,最后扫描:{1}", scaned, barText);
                         UpStats();
                         // Setting mount to zero marks the scan as booked. The check below relies
                         // on this to tell a lot mismatch from success.

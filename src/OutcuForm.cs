@@ -374,11 +374,12 @@ namespace TalnoVan
 
         /// <summary>
         /// Shows the customer selection panel over the form and loads customers from the server.
-        /// The current form text is saved first so setSel can restore it.
+        /// The form's own text is saved the first time so setSel can restore it.
         /// </summary>
         private void initSel(bool betip)
         {
-            title = this.Text;
+            // The screen's own title is kept once, so a refresh does not prefix it again.
+            if (string.IsNullOrEmpty(title)) title = this.Text;
             this.Text = string.Format("选择客户{0}", title);
             pnlSel.Visible = true;
             lvSel.Items.Clear();

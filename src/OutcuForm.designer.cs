@@ -471,6 +471,7 @@ namespace TalnoVan
             this.btnRefresh.Size = new System.Drawing.Size(238, 22);
             this.btnRefresh.TabIndex = 2;
             this.btnRefresh.Text = "刷    新";
+            this.btnRefresh.Click += new System.EventHandler(this.btnRefresh_Click);
             // 
             // lvSel
             // 

@@ -7,7 +7,7 @@ namespace TalnoVan
     /// key reads the barcode and hands it to ScanHandler. Other keys go to onKeyDown. Screens set
     /// KeyPreview so that the form sees the keys first.
     /// </summary>
-    public class ScanForm : Form
+    public class ScanForm : Form, IMessageFilter
     {
         /// <summary>
         /// The handheld's scan trigger key.
@@ -17,11 +17,33 @@ namespace TalnoVan
         protected void openScanner()
         {
             Device.OpenScan();
+            Application.AddMessageFilter(this);
         }
 
         protected void closeScanner()
         {
+            Application.RemoveMessageFilter(this);
             Device.CloseScan();
+        }
+
+        /// <summary>
+        /// The trigger key scans while this screen is the active one, whichever control holds the
+        /// focus (Mono leaves the key with a list that a screen has just hidden).
+        /// </summary>
+        public bool PreFilterMessage(ref Message m)
+        {
+            if (m.Msg != 0x0100 || (Keys)(int)m.WParam != TriggerKey || Form.ActiveForm != this) return false;
+            Scan();
+            return true;
+        }
+
+        private void Scan()
+        {
+            string code = Device.ReadScan();
+            if (code.Length > 0)
+            {
+                ScanHandler(code);
+            }
         }
 
         protected override void OnKeyDown(KeyEventArgs e)
@@ -29,11 +51,7 @@ namespace TalnoVan
             if (e.KeyCode == TriggerKey)
             {
                 e.Handled = true;
-                string code = Device.ReadScan();
-                if (code.Length > 0)
-                {
-                    ScanHandler(code);
-                }
+                Scan();
             }
             else
             {

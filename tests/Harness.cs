@@ -26,11 +26,12 @@ namespace TalnoVan.Tests
         }
 
         /// <summary>
-        /// Writes the default sys.xml next to the program, pointed at this stub server, with a
-        /// saved login or none.
+        /// Gives the stub server its seed data again and writes the default sys.xml next to the
+        /// program, pointed at this stub server, with a saved login or none.
         /// </summary>
         public void Config(bool loggedIn)
         {
+            Server.Data = Newtonsoft.Json.Linq.JObject.Parse(File.ReadAllText(Path.Combine(Dir, "erp-data.json")));
             string address = TLocal.S_General.ServiceAddress;
             using (Stream res = typeof(TLocal).Assembly.GetManifestResourceStream("TalnoVan.Resource.sys.xml"))
             using (FileStream file = File.Create(TLocal.P_ConfigFullPath))

@@ -44,6 +44,14 @@ namespace ErpStub
                 { "WmsIn/sel", InboundTasks },
                 { "WmsIn/scan", InboundProducts },
                 { "WmsIn/save", SaveInbound },
+                { "WmsOut/sel", form => Ok(new JArray(Table("outbound").Select(o => new JArray((string)o["wiid"], (string)o["cuid"], (string)Customer((string)o["cuid"])["name"],
+                    (string)o["receiver"], (string)o["date"], o["lines"].Sum(l => (int)l["mount"]).ToString(), (string)o["no"])))) },
+                { "WmsOut/wmno", OrderByNumber },
+                { "WmsOut/scan", form => OrderLines("outbound", form) },
+                { "WmsOut/save", SaveOutbound },
+                { "WmsOutcu/custom", form => Ok(Rows(Table("customers"), "cuid", "name", "rule")) },
+                { "WmsOutcu/local", StockOfProduct },
+                { "WmsOutcu/save", SaveOutboundByCustomer },
             };
         }
 
@@ -345,6 +353,91 @@ namespace ErpStub
             {
                 string location = (string)row[1] != "" ? (string)row[1] : (string)row[8];
                 AddStock(location, (string)row[0], (string)row[4], (string)row[5], (string)row[3], Pieces(row[2], row[3]));
+            }
+            return Reply("2", "", null);
+        }
+        #endregion
+
+        #region picking
+        private JObject Order(string table, string wiid)
+        {
+            return Table(table).Cast<JObject>().FirstOrDefault(o => (string)o["wiid"] == wiid);
+        }
+
+        private JObject OrderByNumber(Dictionary<string, string> form)
+        {
+            JObject order = Table("outbound").Cast<JObject>().FirstOrDefault(o => (string)o["no"] == Get(form, "iono"));
+            if (order == null) { return Fail("没有找到出库单：" + Get(form, "iono")); }
+            return Ok(new JArray((string)order["wiid"], (string)order["cuid"], (string)Customer((string)order["cuid"])["name"], (string)order["receiver"]));
+        }
+
+        /// <summary>
+        /// An order's lines, each with its product's fields, and the customer's scan rule.
+        /// </summary>
+        private JObject OrderLines(string table, Dictionary<string, string> form)
+        {
+            JObject order = Order(table, Get(form, "id"));
+            if (order == null) { return Fail("没有找到出库单！"); }
+            JArray data = new JArray();
+            foreach (JObject line in order["lines"])
+            {
+                JObject row = ProductReply(Product((string)line["pid"]));
+                foreach (JProperty field in line.Properties()) { row[field.Name] = (string)field.Value; }
+                data.Add(row);
+            }
+            return Ok(data, (string)Customer((string)order["cuid"])["rule"]);
+        }
+
+        /// <summary>
+        /// Takes pieces of a product out of stock at a location, from its rows in turn; an empty
+        /// lot, date or capacity matches any row.
+        /// </summary>
+        private void TakeStock(string location, string pid, int pieces, string lotno = "", string mdate = "", string capacity = "")
+        {
+            foreach (JObject row in Table("stock").Cast<JObject>().Where(r => (string)r["location"] == location && (string)r["pid"] == pid
+                && (lotno == "" || (string)r["lotno"] == lotno) && (mdate == "" || (string)r["mdate"] == mdate) && (capacity == "" || (string)r["capacity"] == capacity)).ToList())
+            {
+                int take = Math.Min(pieces, (int)row["qty"]);
+                AddStock(location, pid, (string)row["lotno"], (string)row["mdate"], (string)row["capacity"], -take);
+                pieces -= take;
+            }
+        }
+
+        /// <summary>
+        /// Takes the picked pieces out of stock; a fully picked order is done ("2") and leaves the
+        /// list, a partial one is received ("1") and stays.
+        /// </summary>
+        private JObject SaveOutbound(Dictionary<string, string> form)
+        {
+            JObject order = Order("outbound", Get(form, "wiid"));
+            if (order == null) { return Fail("没有找到出库单！"); }
+            JArray rows = JArray.Parse(Get(form, "d"));
+            foreach (JArray row in rows)
+            {
+                TakeStock((string)row[1], (string)row[0], (int)row[2]);
+            }
+            if (rows.Sum(r => (int)r[2]) < order["lines"].Sum(l => (int)l["mount"])) { return Ok(null); }
+            order.Remove();
+            return Reply("2", "", null);
+        }
+
+        private JObject StockOfProduct(Dictionary<string, string> form)
+        {
+            JArray data = new JArray();
+            foreach (JObject row in Table("stock").Cast<JObject>().Where(r => (string)r["pid"] == Get(form, "pid")
+                && (!form.ContainsKey("lotno") || (string)r["lotno"] == form["lotno"]) && (!form.ContainsKey("mdate") || (string)r["mdate"] == form["mdate"])
+                && (!form.ContainsKey("p") || (string)r["capacity"] == form["p"])))
+            {
+                data.Add(new JArray((string)row["location"], (string)row["qty"], "0", (string)row["lotno"], (string)row["mdate"], (string)row["capacity"]));
+            }
+            return data.Count > 0 ? Ok(data) : Fail("该产品没有可用库存！");
+        }
+
+        private JObject SaveOutboundByCustomer(Dictionary<string, string> form)
+        {
+            foreach (JArray row in JArray.Parse(Get(form, "d")))
+            {
+                TakeStock((string)row[1], (string)row[0], (int)row[2], (string)row[4], (string)row[5], (string)row[3]);
             }
             return Reply("2", "", null);
         }
