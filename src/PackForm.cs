@@ -784,6 +784,7 @@ namespace TalnoVan
             this.lvScanInfo.Columns.Add(this.columnHeader2);
             this.lvScanInfo.Columns.Add(this.columnHeader23);
             this.lvScanInfo.FullRowSelect = true;
+            this.lvScanInfo.MultiSelect = false;
             this.lvScanInfo.Location = new System.Drawing.Point(-1, 0);
             this.lvScanInfo.Name = "lvScanInfo";
             this.lvScanInfo.Size = new System.Drawing.Size(235, 197);

@@ -44,14 +44,19 @@ namespace ErpStub
                 { "WmsIn/sel", InboundTasks },
                 { "WmsIn/scan", InboundProducts },
                 { "WmsIn/save", SaveInbound },
-                { "WmsOut/sel", form => Ok(new JArray(Table("outbound").Select(o => new JArray((string)o["wiid"], (string)o["cuid"], (string)Customer((string)o["cuid"])["name"],
-                    (string)o["receiver"], (string)o["date"], o["lines"].Sum(l => (int)l["mount"]).ToString(), (string)o["no"])))) },
-                { "WmsOut/wmno", OrderByNumber },
+                { "WmsOut/sel", form => OrderList("outbound") },
+                { "WmsOut/wmno", form => OrderByNumber("outbound", form) },
                 { "WmsOut/scan", form => OrderLines("outbound", form) },
                 { "WmsOut/save", SaveOutbound },
                 { "WmsOutcu/custom", form => Ok(Rows(Table("customers"), "cuid", "name", "rule")) },
                 { "WmsOutcu/local", StockOfProduct },
                 { "WmsOutcu/save", SaveOutboundByCustomer },
+                { "WmsPack/sel", form => OrderList("packing") },
+                { "WmsPack/wmno", form => OrderByNumber("packing", form) },
+                { "WmsPack/scan", form => OrderLines("packing", form) },
+                { "WmsPack/save", form => Record("packed", form, "box", "pid", "lotno", "qty") },
+                { "WmsVer/sel", VerifyList },
+                { "WmsVer", form => Record("verified", form, "pid", "qty", "serial", "label", "pkbar", "spcode") },
             };
         }
 
@@ -364,9 +369,15 @@ namespace ErpStub
             return Table(table).Cast<JObject>().FirstOrDefault(o => (string)o["wiid"] == wiid);
         }
 
-        private JObject OrderByNumber(Dictionary<string, string> form)
+        private JObject OrderList(string table)
         {
-            JObject order = Table("outbound").Cast<JObject>().FirstOrDefault(o => (string)o["no"] == Get(form, "iono"));
+            return Ok(new JArray(Table(table).Select(o => new JArray((string)o["wiid"], (string)o["cuid"], (string)Customer((string)o["cuid"])["name"],
+                (string)o["receiver"], (string)o["date"], o["lines"].Sum(l => (int)l["mount"]).ToString(), (string)o["no"]))));
+        }
+
+        private JObject OrderByNumber(string table, Dictionary<string, string> form)
+        {
+            JObject order = Table(table).Cast<JObject>().FirstOrDefault(o => (string)o["no"] == Get(form, "iono"));
             if (order == null) { return Fail("没有找到出库单：" + Get(form, "iono")); }
             return Ok(new JArray((string)order["wiid"], (string)order["cuid"], (string)Customer((string)order["cuid"])["name"], (string)order["receiver"]));
         }
@@ -440,6 +451,32 @@ namespace ErpStub
                 TakeStock((string)row[1], (string)row[0], (int)row[2], (string)row[4], (string)row[5], (string)row[3]);
             }
             return Reply("2", "", null);
+        }
+        #endregion
+
+        #region packing and label verification
+        /// <summary>
+        /// Keeps each row of an upload, with its task and customer, under the given field names.
+        /// </summary>
+        private JObject Record(string table, Dictionary<string, string> form, params string[] fields)
+        {
+            foreach (JArray row in JArray.Parse(Get(form, "d")))
+            {
+                JObject kept = new JObject { { "wiid", Get(form, "wiid") }, { "cuid", Get(form, "cuid") } };
+                for (int i = 0; i < fields.Length; i++) { kept[fields[i]] = row[i]; }
+                Table(table).Add(kept);
+            }
+            return Ok(null);
+        }
+
+        private JObject VerifyList(Dictionary<string, string> form)
+        {
+            if (Get(form, "tp") == "0")
+            {
+                return Ok(new JArray(Table("customers").Select(c => new JArray((string)c["cuid"], "0", (string)c["rule"], (string)c["name"], "", "", "", ""))));
+            }
+            return Ok(new JArray(Table("outbound").Select(o => new JArray((string)o["cuid"], (string)o["wiid"], (string)Customer((string)o["cuid"])["rule"],
+                (string)Customer((string)o["cuid"])["name"], (string)o["receiver"], (string)o["date"], o["lines"].Sum(l => (int)l["mount"]).ToString(), (string)o["no"]))));
         }
         #endregion
 
