@@ -90,6 +90,7 @@ namespace TalnoVan
             this.lblCu = new System.Windows.Forms.Label();
             this.label3 = new System.Windows.Forms.Label();
             this.btnInit = new System.Windows.Forms.Button();
+            this.btnCache = new System.Windows.Forms.Button();
             this.lblNo = new System.Windows.Forms.Label();
             this.label2 = new System.Windows.Forms.Label();
             this.txtRemark = new System.Windows.Forms.TextBox();
@@ -460,6 +461,7 @@ namespace TalnoVan
             this.lvScanStat.Size = new System.Drawing.Size(235, 222);
             this.lvScanStat.TabIndex = 1;
             this.lvScanStat.View = System.Windows.Forms.View.Details;
+            this.lvScanStat.ItemActivate += new System.EventHandler(this.lvScanStat_ItemActivate);
             // 
             // columnHeader14
             // 
@@ -531,6 +533,7 @@ namespace TalnoVan
             this.tabPageData.Controls.Add(this.lblCu);
             this.tabPageData.Controls.Add(this.label3);
             this.tabPageData.Controls.Add(this.btnInit);
+            this.tabPageData.Controls.Add(this.btnCache);
             this.tabPageData.Controls.Add(this.lblNo);
             this.tabPageData.Controls.Add(this.label2);
             this.tabPageData.Controls.Add(this.txtRemark);
@@ -619,6 +622,15 @@ namespace TalnoVan
             this.btnInit.TabIndex = 12;
             this.btnInit.Text = "初始化";
             this.btnInit.Click += new System.EventHandler(this.btnInit_Click);
+            // 
+            // btnCache
+            // 
+            this.btnCache.Location = new System.Drawing.Point(77, 170);
+            this.btnCache.Name = "btnCache";
+            this.btnCache.Size = new System.Drawing.Size(75, 22);
+            this.btnCache.TabIndex = 13;
+            this.btnCache.Text = "清空缓存";
+            this.btnCache.Click += new System.EventHandler(this.btnCache_Click);
             // 
             // lblNo
             // 
@@ -720,6 +732,7 @@ namespace TalnoVan
         private Label lblCu;
         private Label label3;
         private Button btnInit;
+        private Button btnCache;
         private Label lblNo;
         private Label label2;
         private TextBox txtRemark;

@@ -182,6 +182,7 @@ namespace TalnoVan
                 if (jRoot["status"].Value.Equals("1"))
                 {
                     wd.Init();
+                    bufData.Clear();
 
                     JsonProperty jData = jRoot["data"];
                     // The same product may appear on several order lines; its quantities are
@@ -414,6 +415,7 @@ namespace TalnoVan
             this.lblMount.Text = "0";
             this.txtRemark.Text = "";
             this.lvScanStat.Items.Clear();
+            this.bufData.Clear();
             wd.Init();
             this.initPd();
             TipsTool.Clear();

@@ -159,6 +159,8 @@ namespace TalnoVan
             //若为库位，则缓存，并返回
             if (TLocal.IsPos(barText))
             {
+                // A scanned bin is a plain scan: the last box or pallet must not keep its list.
+                wd.STP = 0;
                 setLocal(tabIndex, barText);
                 return;
             }

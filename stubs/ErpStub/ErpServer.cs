@@ -56,6 +56,10 @@ namespace ErpStub
                 { "WmsPack/scan", form => OrderLines("packing", form) },
                 { "WmsPack/save", form => Record("packed", form, "box", "pid", "lotno", "qty") },
                 { "WmsVer/sel", VerifyList },
+                { "WmsMove/custom", form => Ok(Rows(Table("customers"), "cuid", "name", "rule")) },
+                { "WmsMove", SaveMove },
+                { "WmsDeout/wmno", ShippedOrder },
+                { "WmsDeout/save", SaveReturn },
                 { "WmsVer", form => Record("verified", form, "pid", "qty", "serial", "label", "pkbar", "spcode") },
             };
         }
@@ -477,6 +481,55 @@ namespace ErpStub
             }
             return Ok(new JArray(Table("outbound").Select(o => new JArray((string)o["cuid"], (string)o["wiid"], (string)Customer((string)o["cuid"])["rule"],
                 (string)Customer((string)o["cuid"])["name"], (string)o["receiver"], (string)o["date"], o["lines"].Sum(l => (int)l["mount"]).ToString(), (string)o["no"]))));
+        }
+        #endregion
+
+        #region move and reverse outbound
+        /// <summary>
+        /// Each negative row leaves its location, each positive row arrives at its own; moved
+        /// boxes and pallets ({"code":"location"}) take their new location.
+        /// </summary>
+        private JObject SaveMove(Dictionary<string, string> form)
+        {
+            foreach (JArray row in JArray.Parse(Get(form, "d")))
+            {
+                int pieces = Pieces(row[2], row[3]);
+                if (pieces < 0) { TakeStock((string)row[0], (string)row[1], -pieces, (string)row[4], (string)row[5], (string)row[3]); }
+                else { AddStock((string)row[0], (string)row[1], (string)row[4], (string)row[5], (string)row[3], pieces); }
+            }
+            foreach (string key in new[] { "pk", "pa" })
+            {
+                if (!Get(form, key).StartsWith("{")) { continue; }
+                foreach (JProperty moved in JObject.Parse(Get(form, key)).Properties())
+                {
+                    JObject box = Table("boxes").Cast<JObject>().FirstOrDefault(b => (string)b["code"] == moved.Name);
+                    if (box != null) { box["location"] = (string)moved.Value; }
+                }
+            }
+            return Reply("2", "", null);
+        }
+
+        private JObject ShippedOrder(Dictionary<string, string> form)
+        {
+            JObject order = Table("shipped").Cast<JObject>().FirstOrDefault(o => (string)o["no"] == Get(form, "iono"));
+            if (order == null) { return Fail("没有找到已出库的出库单：" + Get(form, "iono")); }
+            JObject cu = Customer((string)order["cuid"]);
+            JObject info = new JObject { { "wiid", order["wiid"] }, { "cuid", order["cuid"] }, { "iono", order["no"] }, { "cunm", cu["name"] },
+                { "shno", order["shno"] }, { "recr", order["receiver"] }, { "sopt", cu["rule"] } };
+            return Reply("1", info, new JArray(order["lines"].Select(l => { JObject row = ProductReply(Product((string)l["pid"])); row["mount"] = (string)l["mount"]; return row; })));
+        }
+
+        /// <summary>
+        /// Puts the returned pieces back into stock at their location, or on their pallet.
+        /// </summary>
+        private JObject SaveReturn(Dictionary<string, string> form)
+        {
+            foreach (JArray row in JArray.Parse(Get(form, "d")))
+            {
+                string location = (string)row[1] != "" ? (string)row[1] : (string)row[7];
+                AddStock(location, (string)row[0], (string)row[4], (string)row[5], (string)row[3], Pieces(row[2], row[3]));
+            }
+            return Reply("2", "", null);
         }
         #endregion
 
