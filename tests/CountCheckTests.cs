@@ -21,33 +21,13 @@ namespace TalnoVan.Tests
             h.Config(true);
         }
 
-        private static void Choose(Form f, int row)
-        {
-            Ui.Get<ListView>(f, "lvSel").Items[row].Selected = true;
-            Ui.Call(Ui.Get<ListView>(f, "lvSel"), "OnItemActivate", EventArgs.Empty);
-        }
-
-        /// <summary>
-        /// A tap on a row.
-        /// </summary>
-        private static void Select(ListView lv, int row)
-        {
-            lv.SelectedItems.Clear();
-            lv.Items[row].Selected = true;
-        }
-
-        private int Stock(string location, string pid)
-        {
-            return h.Server.Data["stock"].Where(r => (string)r["location"] == location && (string)r["pid"] == pid).Sum(r => (int)r["qty"]);
-        }
-
         [Fact]
         public void CountScansEditsDeletesUploadsAndClears()
         {
             TLocal.S_General.IsManuMount = true;
             CountForm f = new CountForm();
             f.Show();
-            Choose(f, 0);
+            Ui.Activate(f, "lvSel", 0);
             ListView info = Ui.Get<ListView>(f, "lvScanInfo");
             Ui.Scan(f, "6901234567892SN00000001");
             Assert.Equal(new[] { "重复扫描，当前条码已扫描！" }, Ui.Run(() => Ui.Scan(f, "6901234567892SN00000001")));
@@ -56,9 +36,9 @@ namespace TalnoVan.Tests
             Ui.Click(f, "delete");
             Assert.Equal(1, info.Items.Count);
             Assert.Equal("10", Ui.Get<Label>(f, "lblMount").Text);
-            Select(info, 0);
-            Assert.Equal(new[] { "数值必须大于零！" }, Ui.Run(() => Ui.Call(Ui.Get<ListView>(f, "lvScanInfo"), "OnItemActivate", EventArgs.Empty), onDialog: Ui.Type("0")));
-            Ui.Run(() => Ui.Call(Ui.Get<ListView>(f, "lvScanInfo"), "OnItemActivate", EventArgs.Empty), onDialog: Ui.Type("3"));
+            Ui.Tap(f, "lvScanInfo", 0);
+            Assert.Equal(new[] { "数值必须大于零！" }, Ui.Run(() => Ui.Activate(f, "lvScanInfo"), onDialog: Ui.Type("0")));
+            Ui.Run(() => Ui.Activate(f, "lvScanInfo"), onDialog: Ui.Type("3"));
             Assert.Equal("3", Ui.Row(info, 0)[4]);
             Assert.Equal("30", Ui.Get<Label>(f, "lblMount").Text);
             Assert.Equal(new[] { "上传数据成功，需要清空已上传的数据吗?" }, Ui.Run(() => Ui.Click(f, "upload"), DialogResult.No));
@@ -77,15 +57,15 @@ namespace TalnoVan.Tests
             f.Show();
             Assert.Equal(2, Ui.Get<ListView>(f, "lvSel").Items.Count);
             Ui.Get<RadioButton>(f, "rdoWi").Checked = true;
-            Choose(f, 0);
+            Ui.Activate(f, "lvSel", 0);
             Assert.Equal(new[] { "当前货位未在盘点任务中，系统拒绝接受！" }, Ui.Run(() => Ui.Scan(f, "B02-01-01")));
             Ui.Scan(f, "A01-01-01");
             Ui.Scan(f, "6901234567892");
             Ui.Scan(f, "6901234567892");
             Assert.Equal(new[] { "1001", "A01-01-01", "6901234567892", "2", "10", "蓝牙耳机" }, Ui.Row(Ui.Get<ListView>(f, "lvScanStat"), 0));
             Assert.Equal(new[] { "成功上传盘点数据！\n扫描数据已清空！" }, Ui.Run(() => Ui.Click(f, "upload")));
-            Assert.Equal(20, Stock("A01-01-01", "1001"));
-            Assert.Equal(40, Stock("A01-01-02", "1002"));
+            Assert.Equal(20, h.Stock("A01-01-01", "1001"));
+            Assert.Equal(40, h.Stock("A01-01-02", "1002"));
             f.Close();
         }
 
@@ -100,7 +80,7 @@ namespace TalnoVan.Tests
             Ui.Scan(f, "6901234567892");
             Ui.Scan(f, "6901234567908");
             Ui.Scan(f, "6909876543210");
-            Select(Ui.Get<ListView>(f, "lvScanInfo"), 1);
+            Ui.Tap(f, "lvScanInfo", 1);
             Ui.Click(f, "delete");
             Assert.Equal(2, Ui.Get<ListView>(f, "lvScanInfo").Items.Count);
             Assert.StartsWith("合计34件", Ui.Get<StatusBar>(f, "statusBar").Text);
@@ -108,8 +88,8 @@ namespace TalnoVan.Tests
             ListView stat = Ui.Get<ListView>(f, "lvScanStat");
             Assert.Equal(new[] { "2001", "B02-01-01", "6909876543210", "2", "24", "矿泉水" }, Ui.Row(stat, 1));
             Ui.Run(() => Ui.Click(f, "upload"));
-            Assert.Equal(10, Stock("B02-01-01", "1001"));
-            Assert.Equal(48, Stock("B02-01-01", "2001"));
+            Assert.Equal(10, h.Stock("B02-01-01", "1001"));
+            Assert.Equal(48, h.Stock("B02-01-01", "2001"));
             f.Close();
         }
     }

@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using ErpStub;
 using TalnoVan;
@@ -44,6 +45,14 @@ namespace TalnoVan.Tests
             TLocal.Verify = loggedIn ? "123456" : string.Empty;
             TLocal.saveConfig();
             TLocal.ReadSettings();
+        }
+
+        /// <summary>
+        /// The pieces of a product the stub server holds at a location.
+        /// </summary>
+        public int Stock(string location, string pid)
+        {
+            return Server.Data["stock"].Where(r => (string)r["location"] == location && (string)r["pid"] == pid).Sum(r => (int)r["qty"]);
         }
 
         public void Dispose()

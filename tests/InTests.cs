@@ -26,9 +26,7 @@ namespace TalnoVan.Tests
             InForm f = new InForm();
             f.Show();
             if (mode != null) Ui.Get<RadioButton>(f, mode).Checked = true;
-            ListView sel = Ui.Get<ListView>(f, "lvSel");
-            sel.Items[row].Selected = true;
-            Ui.Call(Ui.Get<ListView>(f, "lvSel"), "OnItemActivate", EventArgs.Empty);
+            Ui.Activate(f, "lvSel", row);
             return f;
         }
 
@@ -76,13 +74,11 @@ namespace TalnoVan.Tests
             Ui.Call(f, "lblName_Click", f, EventArgs.Empty);
             ListView spd = Ui.Get<ListView>(f, "lvSpd");
             Assert.Equal(2, spd.Items.Count);
-            spd.Items[1].Selected = true;
-            Ui.Call(Ui.Get<ListView>(f, "lvSpd"), "OnItemActivate", EventArgs.Empty);
+            Ui.Activate(f, "lvSpd", 1);
             Assert.Equal("1002", Row(f, 0)[0]);
             ListView stat = Ui.Get<ListView>(f, "lvScanStat");
             Ui.Get<TabControl>(f, "tabControl1").SelectedIndex = 1;
-            stat.Items[0].Selected = true;
-            Ui.Run(() => Ui.Call(Ui.Get<ListView>(f, "lvScanStat"), "OnItemActivate", EventArgs.Empty), onDialog: Ui.Type("4"));
+            Ui.Run(() => Ui.Activate(f, "lvScanStat", 0), onDialog: Ui.Type("4"));
             Assert.Equal("4", Row(f, 0)[3]);
             Ui.Scan(f, "A01-01-04");
             Ui.Click(f, "btnDel");

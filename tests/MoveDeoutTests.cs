@@ -21,18 +21,11 @@ namespace TalnoVan.Tests
             h.Config(true);
         }
 
-        private int Stock(string location, string pid)
-        {
-            return h.Server.Data["stock"].Where(r => (string)r["location"] == location && (string)r["pid"] == pid).Sum(r => (int)r["qty"]);
-        }
-
         private static MoveForm OpenMove()
         {
             MoveForm f = new MoveForm();
             f.Show();
-            ListView sel = Ui.Get<ListView>(f, "lvSel");
-            sel.Items[0].Selected = true;
-            Ui.Call(sel, "OnItemActivate", EventArgs.Empty);
+            Ui.Activate(f, "lvSel", 0);
             return f;
         }
 
@@ -67,8 +60,8 @@ namespace TalnoVan.Tests
             Ui.Click(f, "btnCache");
             Assert.Equal("货位提示缓存已清空", Ui.Get<StatusBar>(f, "statusBar").Text);
             Assert.Equal(new[] { "成功执行移库作业！\n扫描数据已清空！" }, Ui.Run(() => Ui.Click(f, "upload")));
-            Assert.Equal(0, Stock("A01-01-02", "1002"));
-            Assert.Equal(40, Stock("B02-01-02", "1002"));
+            Assert.Equal(0, h.Stock("A01-01-02", "1002"));
+            Assert.Equal(40, h.Stock("B02-01-02", "1002"));
             Ui.Scan(f, "B02-01-02");
             Ui.Run(() => Ui.Click(f, "button1"), DialogResult.Yes);
             Assert.Equal("", Ui.Get<Label>(f, "lblUpPos").Text);
@@ -89,8 +82,8 @@ namespace TalnoVan.Tests
             Tab(f, "tabScan", 1);
             Ui.Scan(f, "6901234567908");
             Assert.Equal(new[] { "成功执行移库作业！\n扫描数据已清空！" }, Ui.Run(() => Ui.Click(f, "upload")));
-            Assert.Equal(10, Stock("B02-01-03", "1001"));
-            Assert.Equal(20, Stock("B02-01-03", "1002"));
+            Assert.Equal(10, h.Stock("B02-01-03", "1001"));
+            Assert.Equal(20, h.Stock("B02-01-03", "1002"));
             Assert.Equal("B02-01-03", (string)h.Server.Data["boxes"].First(b => (string)b["code"] == "CS000001")["location"]);
             f.Close();
         }
@@ -129,8 +122,8 @@ namespace TalnoVan.Tests
             Ui.Scan(f, "TP000009");
             Assert.Equal(new[] { "货位提示缓存已清空！" }, Ui.Run(() => Ui.Click(f, "btnCache")));
             Assert.Equal(new[] { "成功执行反出库作业！\n扫描数据已清空！" }, Ui.Run(() => Ui.Click(f, "upload")));
-            Assert.Equal(20, Stock("A01-01-06", "1002"));
-            Assert.Equal(30, Stock("TP000009", "1001"));
+            Assert.Equal(20, h.Stock("A01-01-06", "1002"));
+            Assert.Equal(30, h.Stock("TP000009", "1001"));
             TLocal.S_General.IsManuMount = false;
             f.Close();
         }

@@ -20,19 +20,6 @@ namespace TalnoVan.Tests
             h.Config(true);
         }
 
-        private int Stock(string location, string pid)
-        {
-            return h.Server.Data["stock"].Where(r => (string)r["location"] == location && (string)r["pid"] == pid).Sum(r => (int)r["qty"]);
-        }
-
-        private static void Activate(Form f, string list, int row)
-        {
-            ListView lv = Ui.Get<ListView>(f, list);
-            lv.SelectedItems.Clear();
-            lv.Items[row].Selected = true;
-            Ui.Call(lv, "OnItemActivate", EventArgs.Empty);
-        }
-
         [Fact]
         public void ByOrderRefusesWrongScansAndUploadsUnderEachCheckSetting()
         {
@@ -60,7 +47,7 @@ namespace TalnoVan.Tests
             ListView info = Ui.Get<ListView>(f, "lvScanInfo");
             Assert.Equal(1, info.Items.Count);
             Ui.Scan(f, "A01-01-02");
-            Ui.Run(() => Activate(f, "lvScanInfo", 0), onDialog: Ui.Type("5"));
+            Ui.Run(() => Ui.Activate(f, "lvScanInfo", 0), onDialog: Ui.Type("5"));
             Assert.Equal("15/25件", Ui.Get<Label>(f, "lblScan").Text);
             Ui.Click(f, "btnPos");
             Assert.Equal("", Ui.Get<Label>(f, "lblPos").Text);
@@ -68,11 +55,11 @@ namespace TalnoVan.Tests
             Assert.Equal(new[] { "拣货未完成，禁止上传！" }, Ui.Run(() => Ui.Click(f, "upload")));
             TLocal.S_General.OutCheck = 1;
             Assert.Equal(new[] { "拣货尚未完成，\n确定上传数据？" }, Ui.Run(() => Ui.Click(f, "upload"), DialogResult.No));
-            Assert.Equal(50, Stock("A01-01-01", "1001"));
+            Assert.Equal(50, h.Stock("A01-01-01", "1001"));
             TLocal.S_General.OutCheck = 0;
             Assert.Equal(new[] { "上传数据成功！\n但未成功执行出库操作！退出当前扫描任务吗?" }, Ui.Run(() => Ui.Click(f, "upload"), DialogResult.No));
-            Assert.Equal(40, Stock("A01-01-01", "1001"));
-            Assert.Equal(0, Stock("A01-01-02", "1001"));
+            Assert.Equal(40, h.Stock("A01-01-01", "1001"));
+            Assert.Equal(0, h.Stock("A01-01-02", "1001"));
             Ui.Run(() => Ui.Click(f, "button1"), DialogResult.Yes);
             Assert.True(Ui.Get<Panel>(f, "pnlSel").Visible);
             TLocal.S_General.IsManuMount = false;
@@ -89,22 +76,22 @@ namespace TalnoVan.Tests
             Ui.Click(f, "btnRefresh");
             Assert.Equal(2, Ui.Get<ListView>(f, "lvSel").Items.Count);
             Assert.Equal("选择客户拣货出库【无单模式】", f.Text);
-            Activate(f, "lvSel", 0);
+            Ui.Activate(f, "lvSel", 0);
             Assert.Equal("拣货出库【无单模式】", f.Text);
             Ui.Scan(f, "A01-01-02");
             Ui.Scan(f, "6901234567892");
             Ui.Get<TabControl>(f, "tabControl1").SelectedIndex = 1;
-            Assert.Equal(new[] { "最大件数不能超过5件！" }, Ui.Run(() => Activate(f, "lvScanInfo", 1), onDialog: Ui.Type("6")));
-            Ui.Run(() => Activate(f, "lvScanInfo", 1), onDialog: Ui.Type("5"));
+            Assert.Equal(new[] { "最大件数不能超过5件！" }, Ui.Run(() => Ui.Activate(f, "lvScanInfo", 1), onDialog: Ui.Type("6")));
+            Ui.Run(() => Ui.Activate(f, "lvScanInfo", 1), onDialog: Ui.Type("5"));
             Assert.Equal(new[] { "扫描失败，可用库存不足！" }, Ui.Run(() => Ui.Scan(f, "6901234567892")));
             Ui.Scan(f, "A01-01-01");
             Ui.Scan(f, "6901234567892CAP10");
             Ui.Click(f, "btnPos");
             Assert.Equal(0, Ui.Get<ListView>(f, "lvScanInfo").Items.Count);
             Assert.Equal(new[] { "成功完成出库作业！\n扫描数据已清空！" }, Ui.Run(() => Ui.Click(f, "upload")));
-            Assert.Equal(0, Stock("A01-01-02", "1001"));
-            Assert.Equal(40, Stock("A01-01-01", "1001"));
-            Activate(f, "lvSel", 0);
+            Assert.Equal(0, h.Stock("A01-01-02", "1001"));
+            Assert.Equal(40, h.Stock("A01-01-01", "1001"));
+            Ui.Activate(f, "lvSel", 0);
             Ui.Scan(f, "A01-01-01");
             Ui.Scan(f, "6901234567892CAP10");
             Assert.Equal(new[] { "确认要重新开始？\n扫描数据会丢失！" }, Ui.Run(() => Ui.Click(f, "btnNew"), DialogResult.Yes));

@@ -26,8 +26,7 @@ namespace TalnoVan.Tests
         {
             PackForm f = new PackForm();
             f.Show();
-            Ui.Get<ListView>(f, "lvSel").Items[0].Selected = true;
-            Ui.Call(Ui.Get<ListView>(f, "lvSel"), "OnItemActivate", EventArgs.Empty);
+            Ui.Activate(f, "lvSel", 0);
             Assert.Equal("装箱作业", f.Text);
             Ui.Run(() => Ui.Click(f, "button1"), DialogResult.Yes);
             Ui.Scan(f, "CK20261213003");
@@ -57,8 +56,7 @@ namespace TalnoVan.Tests
             Ui.Call(Ui.Get<RadioButton>(f, "rdoCu"), "OnGotFocus", EventArgs.Empty);
             ListView sel = Ui.Get<ListView>(f, "lvSel");
             Assert.Equal("华东电子", Ui.Row(sel, 0)[3]);
-            sel.Items[0].Selected = true;
-            Ui.Call(sel, "OnItemActivate", EventArgs.Empty);
+            Ui.Activate(f, "lvSel", 0);
             ListView info = Ui.Get<ListView>(f, "lvScanInfo");
             Ui.Scan(f, "6901234567892CAP10");
             Ui.Scan(f, "SP1001 QTY:10");

@@ -123,6 +123,26 @@ namespace TalnoVan.Tests
             };
         }
 
+        /// <summary>
+        /// A tap on a row of the list held in the form's field list: that row alone is selected.
+        /// </summary>
+        public static ListView Tap(Form f, string list, int row)
+        {
+            ListView lv = Get<ListView>(f, list);
+            lv.SelectedItems.Clear();
+            lv.Items[row].Selected = true;
+            return lv;
+        }
+
+        /// <summary>
+        /// A double tap on a row (or on the selection, row -1): the list's ItemActivate.
+        /// </summary>
+        public static void Activate(Form f, string list, int row = -1)
+        {
+            ListView lv = row < 0 ? Get<ListView>(f, list) : Tap(f, list, row);
+            Call(lv, "OnItemActivate", EventArgs.Empty);
+        }
+
         public static string[] Row(ListView lv, int i)
         {
             return lv.Items[i].SubItems.Cast<ListViewItem.ListViewSubItem>().Select(s => s.Text).ToArray();
