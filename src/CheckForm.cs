@@ -325,6 +325,10 @@ namespace TalnoVan {
 				    			bufCode[pkg]=(int)bufCode[pkg]-1;
 				    		}
 				    	}
+				    	// 后面库位行的索引同样前移
+				    	foreach (string p in new ArrayList(bufPos.Keys)) {
+				    		if ((int)bufPos[p]>j) bufPos[p]=(int)bufPos[p]-1;
+				    	}
 					    break;
 				    }
 				}

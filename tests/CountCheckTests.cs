@@ -80,6 +80,8 @@ namespace TalnoVan.Tests
             Ui.Scan(f, "6901234567892");
             Ui.Scan(f, "6901234567908");
             Ui.Scan(f, "6909876543210");
+            Ui.Scan(f, "A01-01-01");
+            Ui.Scan(f, "B02-01-01");
             Ui.Tap(f, "lvScanInfo", 1);
             Ui.Click(f, "delete");
             Assert.Equal(2, Ui.Get<ListView>(f, "lvScanInfo").Items.Count);
@@ -87,9 +89,13 @@ namespace TalnoVan.Tests
             Ui.Scan(f, "6909876543210");
             ListView stat = Ui.Get<ListView>(f, "lvScanStat");
             Assert.Equal(new[] { "2001", "B02-01-01", "6909876543210", "2", "24", "矿泉水" }, Ui.Row(stat, 1));
+            Ui.Scan(f, "A01-01-01");
+            Ui.Scan(f, "6901234567892");
+            Assert.Equal(new[] { "1001", "A01-01-01" }, Ui.Row(stat, 2).Take(2));
             Ui.Run(() => Ui.Click(f, "upload"));
             Assert.Equal(10, h.Stock("B02-01-01", "1001"));
             Assert.Equal(48, h.Stock("B02-01-01", "2001"));
+            Assert.Equal(10, h.Stock("A01-01-01", "1001"));
             f.Close();
         }
     }
