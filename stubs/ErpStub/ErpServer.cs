@@ -36,19 +36,19 @@ namespace ErpStub
                 { "Product/nobar", form => Ok(Rows(Table("products").Where(p => (string)p["cuid"] == Get(form, "cuid") && (string)p["barcode"] == ""), "pid", "pdno", "name")) },
                 { "Product/setbar", SetBarcode },
                 { "Pkbar/save", SaveCaseCodes },
-                { "WmsCount/custom", form => Ok(Rows(Table("customers"), "cuid", "name", "rule")) },
+                { "WmsCount/custom", CustomerRules },
                 { "WmsCount", SaveCount },
                 { "Check/sel", CheckSheets },
                 { "Check/scan", form => Ok(new JArray(Sheet("checks", Get(form, "id"))["locations"].Select(l => new JArray((string)l, Get(form, "id"))))) },
                 { "Check/save", SaveCheck },
                 { "WmsIn/sel", InboundTasks },
                 { "WmsIn/scan", InboundProducts },
-                { "WmsIn/save", SaveInbound },
+                { "WmsIn/save", form => PutIntoStock(form, 8) },
                 { "WmsOut/sel", form => OrderList("outbound") },
                 { "WmsOut/wmno", form => OrderByNumber("outbound", form) },
                 { "WmsOut/scan", form => OrderLines("outbound", form) },
                 { "WmsOut/save", SaveOutbound },
-                { "WmsOutcu/custom", form => Ok(Rows(Table("customers"), "cuid", "name", "rule")) },
+                { "WmsOutcu/custom", CustomerRules },
                 { "WmsOutcu/local", StockOfProduct },
                 { "WmsOutcu/save", SaveOutboundByCustomer },
                 { "WmsPack/sel", form => OrderList("packing") },
@@ -56,10 +56,10 @@ namespace ErpStub
                 { "WmsPack/scan", form => OrderLines("packing", form) },
                 { "WmsPack/save", form => Record("packed", form, "box", "pid", "lotno", "qty") },
                 { "WmsVer/sel", VerifyList },
-                { "WmsMove/custom", form => Ok(Rows(Table("customers"), "cuid", "name", "rule")) },
+                { "WmsMove/custom", CustomerRules },
                 { "WmsMove", SaveMove },
                 { "WmsDeout/wmno", ShippedOrder },
-                { "WmsDeout/save", SaveReturn },
+                { "WmsDeout/save", form => PutIntoStock(form, 7) },
                 { "WmsVer", form => Record("verified", form, "pid", "qty", "serial", "label", "pkbar", "spcode") },
             };
         }
@@ -236,6 +236,28 @@ namespace ErpStub
         }
 
         /// <summary>
+        /// Customers with their scan rules, as the count, picking and move screens list them.
+        /// </summary>
+        private JObject CustomerRules(Dictionary<string, string> form)
+        {
+            return Ok(Rows(Table("customers"), "cuid", "name", "rule"));
+        }
+
+        /// <summary>
+        /// Puts each uploaded row [pid, location, mount, capacity, lotno, mdate, ...] into stock
+        /// at its location, or on the pallet in column pallet when it has none (inbound, returns).
+        /// </summary>
+        private JObject PutIntoStock(Dictionary<string, string> form, int pallet)
+        {
+            foreach (JArray row in JArray.Parse(Get(form, "d")))
+            {
+                string location = (string)row[1] != "" ? (string)row[1] : (string)row[pallet];
+                AddStock(location, (string)row[0], (string)row[4], (string)row[5], (string)row[3], Pieces(row[2], row[3]));
+            }
+            return Reply("2", "", null);
+        }
+
+        /// <summary>
         /// Adds qty pieces (negative takes them out) of a product at a location and lot to stock;
         /// a row that drops to zero leaves the stock.
         /// </summary>
@@ -353,18 +375,6 @@ namespace ErpStub
             return Ok(new JArray(products.Select(ProductReply)), (string)Customer(Get(form, "cuid"))["rule"]);
         }
 
-        /// <summary>
-        /// Puts each row's pieces into stock at its location, or on its pallet when it has none.
-        /// </summary>
-        private JObject SaveInbound(Dictionary<string, string> form)
-        {
-            foreach (JArray row in JArray.Parse(Get(form, "d")))
-            {
-                string location = (string)row[1] != "" ? (string)row[1] : (string)row[8];
-                AddStock(location, (string)row[0], (string)row[4], (string)row[5], (string)row[3], Pieces(row[2], row[3]));
-            }
-            return Reply("2", "", null);
-        }
         #endregion
 
         #region picking
@@ -519,18 +529,6 @@ namespace ErpStub
             return Reply("1", info, new JArray(order["lines"].Select(l => { JObject row = ProductReply(Product((string)l["pid"])); row["mount"] = (string)l["mount"]; return row; })));
         }
 
-        /// <summary>
-        /// Puts the returned pieces back into stock at their location, or on their pallet.
-        /// </summary>
-        private JObject SaveReturn(Dictionary<string, string> form)
-        {
-            foreach (JArray row in JArray.Parse(Get(form, "d")))
-            {
-                string location = (string)row[1] != "" ? (string)row[1] : (string)row[7];
-                AddStock(location, (string)row[0], (string)row[4], (string)row[5], (string)row[3], Pieces(row[2], row[3]));
-            }
-            return Reply("2", "", null);
-        }
         #endregion
 
         #region shared
