@@ -354,6 +354,7 @@ namespace TalnoVan
             {
                 frmSetting frm = new frmSetting();
                 frm.ShowDialog();
+                frm.Dispose();
             }
             else if (dlret == DialogResult.OK)
             {

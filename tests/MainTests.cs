@@ -114,6 +114,7 @@ namespace TalnoVan.Tests
                 Ui.Click(f, "btnOK");
             });
             Assert.Equal(new[] { "超级密码错误，无权进行设置！" }, texts);
+            Form settings = null;
             texts = Ui.Run(() => Ui.Click(main, "mnuSetting"), onDialog: f =>
             {
                 if (f is SuperPass)
@@ -122,11 +123,18 @@ namespace TalnoVan.Tests
                     Ui.Click(f, "btnOK");
                     return;
                 }
+                settings = f;
                 Ui.Get<ComboBox>(f, "cmbManuMount").SelectedIndex = 1;
                 Ui.Click(f, "btnSave");
             });
             Assert.Equal(new[] { "已保存并应用成功！" }, texts);
             Assert.Contains("<item key=\"IsManuMount\">1</item>", File.ReadAllText(TLocal.P_ConfigFullPath));
+            // left to its finalizer, the screen lays out text boxes whose fonts may be finalized: Mono ends the process
+            Assert.True(settings.IsDisposed);
+            settings = null;
+            System.GC.Collect();
+            System.GC.WaitForPendingFinalizers();
+            Assert.True(main.Visible);
             main.Dispose();
         }
     }
