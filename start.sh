@@ -10,5 +10,5 @@ mono stubs/ErpStub/bin/Debug/net48/ErpStub.exe 8090 &
 stub=$!
 trap 'kill $stub' EXIT
 export TALNOVAN_SCAN_FILE="${TALNOVAN_SCAN_FILE:-$PWD/scan.txt}"
-touch "$TALNOVAN_SCAN_FILE"
+: > "$TALNOVAN_SCAN_FILE"  # each run starts with no scans
 MONO_IOMAP=all mono src/bin/Debug/net48/TalnoVan.exe
