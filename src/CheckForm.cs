@@ -307,8 +307,8 @@ namespace TalnoVan {
 				    		// 扫描返回 =0，恢复成库位行
 				    		li.SubItems[0].Text="0";
 				    		li.ForeColor=Color.Black;
-				    		// 移除索引
-				    		bufCode.Remove(pkg);
+				    		// 移除索引(只有当前库位的行在索引中)
+				    		if (posCode==loca) bufCode.Remove(pkg);
 				    		// 不用移动行，只需改回可用状态
 				    		break;
 				    	}
@@ -322,7 +322,8 @@ namespace TalnoVan {
 				    	for (int k=j;k<lvScanStat.Items.Count;k++) {
 				    		if (lvScanStat.Items[k].SubItems[1].Text.Equals(posCode)) {
 				    			pkg=String.Format(pkFmt,lvScanStat.Items[k].SubItems[0].Text,lvScanStat.Items[k].SubItems[4].Text);
-				    			bufCode[pkg]=(int)bufCode[pkg]-1;
+				    			// 未接货物的库位行不在索引中
+				    			if (bufCode.Contains(pkg)) bufCode[pkg]=(int)bufCode[pkg]-1;
 				    		}
 				    	}
 				    	// 后面库位行的索引同样前移
@@ -487,11 +488,14 @@ namespace TalnoVan {
 						}
 					} else {
 						MessageBox.Show("加载盘点单失败："+json["info"].Value,"提示");
+						// 重新选择盘点单
+						initSel(false);
 						return;
 					}
 				} catch (Exception e) {
 					frmWaittingHelp.Dispose();
 					MessageBox.Show("加载扫描数据失败："+e.Message,"提示");
+					initSel(false);
 					return;
 				}
 				es=null;

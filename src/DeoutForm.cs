@@ -98,28 +98,37 @@ namespace TalnoVan
             {
                 return;
             }
-            ht = lstProd[0];
-            string curPid = (string)ht["pid"];
-            int mount = ht.Contains("mount") ? TLocal.IntVal(ht["mount"]) : 1;
-            int ncn = ht.Contains("capacity") ? TLocal.IntVal(ht["capacity"]) : 0;
+            string curPid = string.Empty;
+            int mount = 1, ncn = 0;
+            // Every product of the scan is checked, the units of one product summed over its
+            // rows; the loop ends on lstProd[0], which the rest of the scan works with.
+            Hashtable need = new Hashtable();
+            for (int k = lstProd.Count - 1; k >= 0; k--)
+            {
+                ht = lstProd[k];
+                curPid = (string)ht["pid"];
+                mount = ht.Contains("mount") ? TLocal.IntVal(ht["mount"]) : 1;
+                ncn = ht.Contains("capacity") ? TLocal.IntVal(ht["capacity"]) : 0;
+
+                if (!this.bufData.Contains(curPid))
+                {
+                    MessageBox.Show("当前产品未在出库清单中！");
+                    return;
+                }
+                need[curPid] = (need.Contains(curPid) ? (int)need[curPid] : 0) + mount * (ncn > 0 ? ncn : 1);
+                // bufData holds the remaining order quantity per product id; the scan is refused
+                // before any row changes if its units exceed it. Example: 5 left and a carton of 1
+                // piece at capacity 6 needs 6, so the message reports 1 over.
+                if ((int)this.bufData[curPid] < (int)need[curPid])
+                {
+                    MessageBox.Show(string.Format("产品扫描数量超过出库清单{0}件！", (int)need[curPid] - (int)this.bufData[curPid]));
+                    return;
+                }
+            }
 
             // A new row is needed when the scan rule gives STP a nonzero value or the product
             // differs from the last row; otherwise the same product may add to the last row.
             bool nf = (wd.STP != 0 || !curPid.Equals(this.pid)); //新扫描项（包装等指定类型） 
-
-            if (!this.bufData.Contains(curPid))
-            {
-                MessageBox.Show("当前产品未在出库清单中！");
-                return;
-            }
-            // bufData holds the remaining order quantity per product id; the scan is refused
-            // before any row changes if its units exceed it. Example: 5 left and a carton of 1
-            // piece at capacity 6 needs 6, so the message reports 1 over.
-            if ((int)this.bufData[curPid] < mount * (ncn > 0 ? ncn : 1))
-            {
-                MessageBox.Show(string.Format("产品扫描数量超过出库清单{0}件！", mount * (ncn > 0 ? ncn : 1) - (int)this.bufData[curPid]));
-                return;
-            }
 
             // Even the same product starts a new row when capacity, lot or date differs from the
             // last row, so rows never mix batches.
@@ -348,11 +357,15 @@ namespace TalnoVan
             // is 6; a drop gives a negative cct that hands units back to the order balance.
             int cct = cmt * (ccn > 0 ? ccn : 1) - pmt * (pcn > 0 ? pcn : 1);
             int rcn = (int)this.bufData[pid];
-            // Only an increase can fail here; the spinner values are already changed and are not
-            // rolled back, so the row, lst and the counters keep their old numbers.
+            // Only an increase can fail here; the spinners are set back to the row's numbers, so
+            // the row, lst, the spinners and the counters keep their old numbers.
             if (rcn < cct)
             {
                 MessageBox.Show(string.Format("产品扫描数量超过出库清单{0}件！", cct - rcn));
+                this.sysup = true;
+                this.nudMount.Value = pmt;
+                this.nudSubs.Value = pcn;
+                this.sysup = false;
                 return;
             }
             this.gmount += cct;
@@ -570,7 +583,7 @@ namespace TalnoVan
                     int c = TLocal.IntVal(si.SubItems[4].Text);
                     int t = TLocal.IntVal(si.SubItems[3].Text);
                     // Only the change from the old piece count is charged against the order,
-                    // scaled by capacity; totals and lst are not updated here.
+                    // scaled by capacity, and taken into the totals.
                     int m = (n - t) * (c > 0 ? c : 1);
                     int r = (int)this.bufData[p];
                     if (r < m)
@@ -580,6 +593,18 @@ namespace TalnoVan
                     }
                     this.lvScanStat.Items[item].SubItems[3].Text = n.ToString();
                     bufData[p] = r - m;
+                    this.gmount += m;
+                    this.gpallet += c > 0 ? n - t : 0;
+                    this.lblPallet.Text = gpallet.ToString();
+                    this.lblMount.Text = gmount.ToString();
+                    // The last row is the one the spinners edit: they take the new count too.
+                    if (item == this.lvScanStat.Items.Count - 1 && !this.pid.Equals(string.Empty))
+                    {
+                        this.sysup = true;
+                        this.lst["mount"] = n.ToString();
+                        this.nudMount.Value = n;
+                        this.sysup = false;
+                    }
                 }
             }
         }

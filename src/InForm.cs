@@ -262,7 +262,8 @@ namespace TalnoVan
         /// </summary>
         private void updScan()
         {
-            if (lvScanStat.Items.Count < 1) return;
+            // With no current product (the rows were placed) there is no row to edit.
+            if (lvScanStat.Items.Count < 1 || pid.Equals(string.Empty)) return;
             var scan = lvScanStat.Items[lvScanStat.Items.Count - 1];
             int ca0 = TLocal.IntVal(scan.SubItems[COL_CAPACITY].Text), ma0 = TLocal.IntVal(scan.SubItems[COL_MOUNT].Text);
             int ca = (int)nudSubs.Value, ma = (int)nudMount.Value;

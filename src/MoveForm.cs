@@ -364,7 +364,9 @@ namespace TalnoVan
                 }
             }
 
-            if (wd.STP == 0 && tx == 0)
+            // A box or pallet moves the pick bin too, so its products are loaded as for a scanned
+            // bin.
+            if (tx == 0)
             {
                 locData.Clear();
                 Hashtable param = new Hashtable(); param.Add("location", barText);

@@ -57,6 +57,9 @@ namespace TalnoVan.Tests
             f.Show();
             Assert.Equal(2, Ui.Get<ListView>(f, "lvSel").Items.Count);
             Ui.Get<RadioButton>(f, "rdoWi").Checked = true;
+            h.Server.Data["checks"][0]["wiid"] = "9"; // the sheet listed no longer loads
+            Assert.StartsWith("加载盘点单失败", Ui.Run(() => Ui.Activate(f, "lvSel", 0)).Single());
+            Assert.True(Ui.Get<Panel>(f, "pnlSel").Visible);
             Ui.Activate(f, "lvSel", 0);
             Assert.Equal(new[] { "当前货位未在盘点任务中，系统拒绝接受！" }, Ui.Run(() => Ui.Scan(f, "B02-01-01")));
             Ui.Scan(f, "A01-01-01");
@@ -97,6 +100,29 @@ namespace TalnoVan.Tests
             Assert.Equal(48, h.Stock("B02-01-01", "2001"));
             Assert.Equal(10, h.Stock("A01-01-01", "1001"));
             f.Close();
+        }
+
+        [Fact]
+        public void StockTakeDeletesScansOfAnEarlierLocation()
+        {
+            CheckForm f = new CheckForm();
+            f.Show();
+            Ui.Get<RadioButton>(f, "rdoLocal").Checked = true;
+            Ui.Get<TabControl>(f, "tabScan").SelectedIndex = 1;
+            Ui.Scan(f, "A01-01-01");
+            Ui.Scan(f, "6901234567892");
+            Ui.Scan(f, "6901234567908");
+            Ui.Scan(f, "B02-01-01");
+            Ui.Tap(f, "lvScanInfo", 1);
+            Ui.Click(f, "delete");
+            Ui.Scan(f, "6901234567892");
+            Ui.Tap(f, "lvScanInfo", 0);
+            Ui.Click(f, "delete");
+            Ui.Scan(f, "6901234567892");
+            ListView stat = Ui.Get<ListView>(f, "lvScanStat");
+            Assert.Equal(2, stat.Items.Count);
+            Assert.Equal(new[] { "1001", "B02-01-01", "6901234567892", "2" }, Ui.Row(stat, 1).Take(4));
+            Ui.Run(() => f.Close(), DialogResult.Yes);
         }
     }
 }

@@ -49,6 +49,8 @@ namespace TalnoVan.Tests
             Ui.Scan(f, "L2026C");
             Assert.Equal(new[] { "1001", "", "", "2", "10", "蓝牙耳机", "HD-001", "L2026C" }, Row(f, 0).Take(8));
             Ui.Scan(f, "A01-01-03");
+            Ui.Scan(f, "CAP6");
+            Assert.Equal("10", Row(f, 0)[4]);
             Ui.Scan(f, "CS000002");
             Ui.Scan(f, "TP000001");
             Assert.Equal("TP000001", Row(f, 1)[10]);

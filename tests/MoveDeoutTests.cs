@@ -77,12 +77,15 @@ namespace TalnoVan.Tests
             Ui.Scan(f, "CS000001");
             Assert.Equal(new[] { "1001", "A01-01-01" }, Ui.Row(Ui.Get<ListView>(f, "lvScanUn"), 0).Take(2));
             Tab(f, "tabScan", 0);
+            Ui.Scan(f, "A01-01-01");
+            Assert.Empty(Ui.Run(() => Ui.Scan(f, "6901234567892")));
             Ui.Scan(f, "A01-01-02");
             Assert.Empty(Ui.Run(() => Ui.Scan(f, "6901234567908")));
             Tab(f, "tabScan", 1);
             Ui.Scan(f, "6901234567908");
+            Ui.Scan(f, "6901234567892");
             Assert.Equal(new[] { "成功执行移库作业！\n扫描数据已清空！" }, Ui.Run(() => Ui.Click(f, "upload")));
-            Assert.Equal(10, h.Stock("B02-01-03", "1001"));
+            Assert.Equal(20, h.Stock("B02-01-03", "1001"));
             Assert.Equal(20, h.Stock("B02-01-03", "1002"));
             Assert.Equal("B02-01-03", (string)h.Server.Data["boxes"].First(b => (string)b["code"] == "CS000001")["location"]);
             f.Close();
@@ -101,6 +104,8 @@ namespace TalnoVan.Tests
             Ui.Scan(f, "CK20261201009");
             Assert.Equal("CK20261201009", Ui.Get<Label>(f, "lblNo").Text);
             Tab(f, "tabControl1", 1);
+            ((JArray)h.Server.Data["boxes"]).Add(JObject.Parse("{code:'CS000003',type:1,location:'',items:[{pid:'1001',mount:'1',capacity:'10'},{pid:'1004',mount:'1',capacity:'0'}]}"));
+            Assert.Equal(new[] { "当前产品未在出库清单中！" }, Ui.Run(() => Ui.Scan(f, "CS000003")));
             for (int i = 0; i < 3; i++) Ui.Scan(f, "6901234567892");
             Assert.Equal(new[] { "当前产品未在出库清单中！", "产品扫描数量超过出库清单10件！" },
                 Ui.Run(() => { Ui.Scan(f, "6901234567922"); Ui.Scan(f, "6901234567892"); }));
@@ -119,6 +124,14 @@ namespace TalnoVan.Tests
             Ui.Get<TextBox>(f, "txtLocal").Text = "A01-01-06";
             Ui.Click(f, "btnLocal");
             for (int i = 0; i < 3; i++) Ui.Scan(f, "6901234567892");
+            Ui.Tap(f, "lvScanStat", 1);
+            Ui.Run(() => Ui.Activate(f, "lvScanStat"), onDialog: Ui.Type("2"));
+            Assert.Equal("40", Ui.Get<Label>(f, "lblMount").Text);
+            Assert.Empty(Ui.Run(() => Ui.Scan(f, "6901234567892")));
+            Assert.Equal("50", Ui.Get<Label>(f, "lblMount").Text);
+            NumericUpDown mount = Ui.Get<NumericUpDown>(f, "nudMount");
+            Assert.Equal(new[] { "产品扫描数量超过出库清单10件！" }, Ui.Run(() => mount.Value = 4));
+            Assert.Equal(3, mount.Value);
             Ui.Scan(f, "TP000009");
             Assert.Equal(new[] { "货位提示缓存已清空！" }, Ui.Run(() => Ui.Click(f, "btnCache")));
             Assert.Equal(new[] { "成功执行反出库作业！\n扫描数据已清空！" }, Ui.Run(() => Ui.Click(f, "upload")));
