@@ -203,6 +203,7 @@ namespace TalnoVan
                 frmWaittingHelp.Dispose();
               
                 Application.Exit();
+                return;
             }
 
             

@@ -393,8 +393,8 @@ namespace TalnoVan
 
         /// <summary>
         /// Each UTF-8 byte is encoded separately. ASCII letters and digits pass through, and
-        /// everything else becomes '%' plus lowercase hex with no zero padding. For example, a
-        /// space becomes "%20", but the byte 0x0A becomes "%a", not "%0A".
+        /// everything else becomes '%' plus two lowercase hex digits. For example, a space becomes
+        /// "%20" and the byte 0x0A becomes "%0a".
         /// </summary>
         public static string UrlEncode(string str)
         {
@@ -404,7 +404,7 @@ namespace TalnoVan
             for (int i = 0; i < bytes.Length; i++)
             {
                 string input = Convert.ToChar(bytes[i]).ToString();
-                builder.Append(regex.IsMatch(input) ? input : '%' + Convert.ToString(bytes[i], 0x10));
+                builder.Append(regex.IsMatch(input) ? input : '%' + bytes[i].ToString("x2"));
             }
             return builder.ToString();
         }
@@ -453,11 +453,11 @@ namespace TalnoVan
                         continue;
 
                     case '\v':
-                        builder.Append("\\v");
+                        builder.Append("\\u000b");
                         continue;
 
                     case '\0':
-                        builder.Append(@"\0");
+                        builder.Append("\\u0000");
                         continue;
                 }
                 builder.Append(ch);

@@ -81,7 +81,7 @@ namespace TalnoVan
                             Add(pid, data[i][0].Value, data[i][1].Value);
                             GenMsg(ref msg, data[i][0].Value, data[i][1].Value);
                         }
-                        isOk = true;
+                        isOk = data.Count > 0;
                     }
                     else if (!jo["info"].Value.Equals(string.Empty))
                     {
@@ -106,14 +106,13 @@ namespace TalnoVan
         }
 
         /// <summary>
-        /// Adds to the quantity of an existing pid/location row, or creates a new row. Quotes are
-        /// removed from the location here, unlike in the pid, so a location containing a quote is
-        /// looked up without them but stored with them.
+        /// Adds to the quantity of an existing pid/location row, or creates a new row. Quotes in
+        /// the pid and location are doubled so that they stay inside the filter literals.
         /// </summary>
         public static void Add(string pid, string location, int mount)
         {
             Init();
-            DataRow[] rows = dtWl.Select("pid='" + pid.Replace("'", "''") + "' and location='" + location.Replace("'", "") + "'");
+            DataRow[] rows = dtWl.Select("pid='" + pid.Replace("'", "''") + "' and location='" + location.Replace("'", "''") + "'");
             if (rows.Length > 0)
             {
                 rows[0]["mount"] = Convert.ToString(TLocal.IntVal(rows[0]["mount"].ToString()) + mount);

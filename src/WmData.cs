@@ -299,9 +299,9 @@ namespace TalnoVan
 			// found nothing without a message.
 			if(lc.Count==0){this.error=string.Empty;return lt;}
 			// Only serial scans (_stp 0, set by ParseCode) are answered from the local product
-			// cache; box and pallet scans always query the server. ParseCode must therefore run
-			// before this.
-			if(this._stp==0)//扫描串
+			// cache; box and pallet scans, and scans naming a location, which the cache does not
+			// hold, always query the server. ParseCode must therefore run before this.
+			if(this._stp==0&&!kdt.ContainsKey("location"))//扫描串
 			{
 				DataRow[] drs=this.dtPd.Select(string.Join(" and ",lc.ToArray()));
 				if(drs.Length>0){lt.Add(this.ToPd(drs[0],kdt));return lt;}
@@ -718,7 +718,7 @@ namespace TalnoVan
 			StringBuilder sb=new StringBuilder();
 			foreach(DataRow dr in dtScan.Rows)
 			{
-				sb.Append(string.Format(",\"{0}\":{1}",dr["wid"],dr["scan"]));
+				sb.Append(string.Format(",\"{0}\":{1}",dr["idx"],TLocal.IntVal(dr["scaned"])));
 			}
 			if(sb.Length==0){return string.Empty;}
 			sb.Remove(0,1).Insert(0,"{").Append("}");

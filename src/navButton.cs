@@ -33,6 +33,12 @@ namespace TalnoVan
             {
                 this.components.Dispose();
             }
+            if (disposing)
+            {
+                this.m_nameFont.Dispose();
+                this.m_descFont.Dispose();
+                this.m_imageAttrib.Dispose();
+            }
             base.Dispose(disposing);
         }
         private void InitializeComponent()
@@ -105,7 +111,7 @@ namespace TalnoVan
             // regular font.
             Font font = this.m_selected ? this.m_nameFont : this.m_descFont;
 
-            // The brush is not disposed after drawing.
+            // The brush is disposed after drawing.
             Brush brush = null;
             if (this.Enabled)
             {
@@ -117,6 +123,7 @@ namespace TalnoVan
             }
             e.Graphics.DrawString(this.m_name, font, brush, m_nameRect);
             e.Graphics.DrawString(this.m_desc, this.m_descFont, brush, m_descRect);
+            brush.Dispose();
         }
         protected override void OnGotFocus(EventArgs e)
         {

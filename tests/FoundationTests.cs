@@ -100,6 +100,18 @@ namespace TalnoVan.Tests
             Assert.Empty(wd.FetchPd(wd.ParseCode("6900000000000")));
             Assert.Equal("没有找到相应的产品！", wd.Error);
             h.Server.Data["products"][0]["name"] = "蓝牙耳机";
+
+            // A code that names a location is asked of the server, which keeps the stock.
+            WmData located = new WmData();
+            located.CUID = 1;
+            located.SetScanRule("{\"^69\\\\d{11}\":\"barcode\",\"A\\\\d{2}-\\\\d{2}-\\\\d{2}$\":\"location\"}");
+            located.FetchPd(located.ParseCode("6901234567892"));
+            Assert.Equal("1001", located.FetchPd(located.ParseCode("6901234567892A01-01-01"))[0]["pid"]);
+
+            // Scan records and control bytes are encoded so that the server reads them back.
+            located.AddScan(0, new Hashtable { { "pid", "1001" }, { "scaned", "3" } });
+            Assert.Equal("%7b%220%22%3a3%7d", located.EncodeScan);
+            Assert.Equal("%0ab", TLocal.UrlEncode("\nb"));
         }
     }
 }

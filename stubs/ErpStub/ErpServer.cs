@@ -122,8 +122,7 @@ namespace ErpStub
 
         #region protocol
         /// <summary>
-        /// Splits k=v&amp;k=v and decodes each value as TLocal.UrlEncode wrote it: %xx for a byte,
-        /// or %x for a byte under 0x10 (then followed by a character that is not a hex digit).
+        /// Splits k=v&amp;k=v and decodes each value as TLocal.UrlEncode writes it: %xx for a byte.
         /// </summary>
         public static Dictionary<string, string> ParseBody(string body)
         {
@@ -142,11 +141,10 @@ namespace ErpStub
             List<byte> bytes = new List<byte>();
             for (int i = 0; i < text.Length; i++)
             {
-                if (text[i] == '%' && i + 1 < text.Length && Uri.IsHexDigit(text[i + 1]))
+                if (text[i] == '%' && i + 2 < text.Length && Uri.IsHexDigit(text[i + 1]) && Uri.IsHexDigit(text[i + 2]))
                 {
-                    int n = (i + 2 < text.Length && Uri.IsHexDigit(text[i + 2])) ? 2 : 1;
-                    bytes.Add(Convert.ToByte(text.Substring(i + 1, n), 16));
-                    i += n;
+                    bytes.Add(Convert.ToByte(text.Substring(i + 1, 2), 16));
+                    i += 2;
                 }
                 else
                 {
