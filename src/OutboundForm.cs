@@ -948,6 +948,7 @@ namespace TalnoVan
             if (bufCode.Contains(pid))
             {
                 ArrayList items = (ArrayList)bufCode[pid];
+                bool full = false;
                 foreach (int i in items)
                 {
                     ListViewItem v = lvScanStat.Items[i];
@@ -955,12 +956,12 @@ namespace TalnoVan
                     {
                         int app = TLocal.IntVal(v.SubItems[4].Text);
                         int sca = TLocal.IntVal(v.SubItems[5].Text) + mount;
-                        // A scan that would exceed the row's quantity is rejected whole. Nothing
-                        // is booked partially.
+                        // A scan that would exceed the row's quantity goes on to the next row of
+                        // the same lot. Nothing is booked partially.
                         if (sca > app)
                         {
-                            MessageBox.Show("当前库位批次产品已经达到出库数量！", "提示", MessageBoxButtons.OK, MessageBoxIcon.Warning, MessageBoxDefaultButton.Button1);
-                            return;
+                            full = true;
+                            continue;
                         }
                         ListViewItem item1 = lvScanInfo.Items.Add(new ListViewItem(
                             new string[] { pid, serial, stp, posCode, barText, mount.ToString(), pallet.ToString(), lotno }));
@@ -982,7 +983,13 @@ namespace TalnoVan
                         mount = 0;
                         //提示扫描正确
                         ToolBeep.play(ToolBeep.AUDIO_SUCCESS, false);
+                        break;
                     }
+                }
+                if (mount != 0 && full)
+                {
+                    MessageBox.Show("当前库位批次产品已经达到出库数量！", "提示", MessageBoxButtons.OK, MessageBoxIcon.Warning, MessageBoxDefaultButton.Button1);
+                    return;
                 }
                 if (mount != 0)
                 {
@@ -1221,6 +1228,11 @@ namespace TalnoVan
                     catch
                     {
                         val = 0;
+                    }
+                    if (val <= 0)
+                    {
+                        MessageBox.Show("数值必须大于零！");
+                        return;
                     }
                     // Caps a manual entry at 9999 pieces.
                     if (val > 9999)

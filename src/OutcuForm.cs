@@ -20,6 +20,7 @@ namespace TalnoVan
         private string posCode = string.Empty;    //扫描货位
         private string barCode = string.Empty;    //扫描条码
         private string pid = string.Empty;        //当前扫描产品号
+        private string load = string.Empty;       //已下载库存的批次#日期#收容数
 
         private WmData wd = new WmData();         //条码对像
         private ErpService es;
@@ -98,6 +99,15 @@ namespace TalnoVan
             // capacity 12 give 36 pieces; without a capacity the mount alone counts, and a label
             // with neither counts as 1.
             int xm = capacity > 0 ? mount * capacity : mount;
+
+            // The stock rows are loaded for the label's lot, date and capacity, so a label of
+            // another lot, date or capacity loads its own rows.
+            string filter = string.Format("{0}#{1}#{2}", lotno, mdate, capacity);
+            if (!filter.Equals(load))
+            {
+                load = filter;
+                lvScanInfo.Items.Clear();
+            }
             
             //load scan info
             if (lvScanInfo.Items.Count == 0)
@@ -129,6 +139,17 @@ namespace TalnoVan
                             // loaded rows.
                             if (posCode.Equals(li.SubItems[0].Text))
                                 li.ForeColor = markColor;
+                            // What is already tallied from this stock row is taken off again.
+                            foreach (ListViewItem st in lvScanStat.Items)
+                            {
+                                ListViewItem.ListViewSubItemCollection sh = st.SubItems;
+                                if (sh[0].Text.Equals(pid) && sh[1].Text.Equals(li.SubItems[0].Text) && sh[9].Text.Equals(li.SubItems[5].Text)
+                                    && sh[7].Text.Equals(li.SubItems[3].Text) && sh[8].Text.Equals(li.SubItems[4].Text))
+                                {
+                                    li.SubItems[1].Text = Convert.ToString(TLocal.IntVal(li.SubItems[1].Text) - TLocal.IntVal(sh[2].Text));
+                                    li.SubItems[2].Text = sh[2].Text;
+                                }
+                            }
                         }
                         
                         statusBar.Text = "请扫描货位";
@@ -162,8 +183,8 @@ namespace TalnoVan
         /// <summary>
         /// Takes the quantity from the first row at this location with the same capacity text whose
         /// available stock covers it in full; stock is never split across rows. An empty lot number
-        /// or production date matches any row. Returns false when no row can cover the quantity,
-        /// and nothing is changed then.
+        /// or production date matches any row, and the tally takes the row's own lot and date.
+        /// Returns false when no row can cover the quantity, and nothing is changed then.
         /// </summary>
         protected bool addScan(string spos, string scap, int smount,string slotno, string smdate)
         {
@@ -184,7 +205,7 @@ namespace TalnoVan
                             {
                                 ish[1].Text = Convert.ToString(mount - smount);
                                 ish[2].Text = Convert.ToString(TLocal.IntVal(ish[2].Text) + smount);
-                                adjustStats(spos, smount, scap, slotno, smdate);
+                                adjustStats(spos, smount, scap, ish[3].Text, ish[4].Text);
                                 smount = 0;
                                 break;
                             }

@@ -313,6 +313,7 @@ namespace TalnoVan
                     if (this.bufItem.Contains(pid))
                     {
                         ArrayList arrayList = (ArrayList)this.bufItem[pid];
+                        bool full = false;
                         // bufItem holds, per product id, the row indexes in lvScanStat of that
                         // product's lots; a scan is matched against each of those rows by lot
                         // number until one accepts it.
@@ -323,13 +324,13 @@ namespace TalnoVan
                             {
                                 int total = TLocal.IntVal(listViewItem.SubItems[2].Text);
                                 int scanned = TLocal.IntVal(listViewItem.SubItems[3].Text) + mount;
-                                // Example: a row with total 10 and 8 already scanned rejects a
-                                // scan of 3, because 11 exceeds 10; nothing is recorded in that
-                                // case.
+                                // Example: a row with total 10 and 8 already scanned takes no scan
+                                // of 3, because 11 exceeds 10; the next row of the same lot is
+                                // tried, and nothing is recorded when none has room.
                                 if (scanned > total)
                                 {
-                                    MessageBox.Show("当前装箱批次产品超过装箱数量！", "提示", MessageBoxButtons.OK, MessageBoxIcon.Exclamation, MessageBoxDefaultButton.Button1);
-                                    return;
+                                    full = true;
+                                    continue;
                                 }
                                 // Column order here (stat row index, pid, serial, stp, barcode,
                                 // quantity, box, lot) is what delete_Click and upload_Click read
@@ -354,12 +355,17 @@ namespace TalnoVan
                                 this.scnCount += mount;
                                 this.statusBar.Text = string.Format("合计{0}件,最后扫描:{1}", Convert.ToString(this.scnCount), barText);
                                 this.wd.AddSerial();
-                                // Zeroing mount marks the scan as placed, so later rows with the
-                                // same lot add nothing more and the lot-mismatch check below stays
-                                // quiet.
+                                // Zeroing mount marks the scan as placed, so the lot-mismatch check
+                                // below stays quiet.
                                 mount = 0;
                                 ToolBeep.play(ToolBeep.AUDIO_SUCCESS, false);
+                                break;
                             }
+                        }
+                        if (mount != 0 && full)
+                        {
+                            MessageBox.Show("当前装箱批次产品超过装箱数量！", "提示", MessageBoxButtons.OK, MessageBoxIcon.Exclamation, MessageBoxDefaultButton.Button1);
+                            return;
                         }
                         // A nonzero mount after the loop means no row for this product carried the
                         // scanned lot number.

@@ -153,6 +153,7 @@ namespace TalnoVan
 			ListViewItem.ListViewSubItemCollection sub=lvCu.Items[lvCu.SelectedIndices[0]].SubItems;
 			PdbarForm pdbar=new PdbarForm(sub[0].Text,sub[1].Text,sub[2].Text);
 			pdbar.ShowDialog();
+			pdbar.Dispose();
 			// Set whatever the barcode dialog returned, so this screen closes when shown as a
 			// dialog.
 			DialogResult=DialogResult.OK;

@@ -164,7 +164,7 @@ namespace TalnoVan
 			PkbarForm af=new PkbarForm(lvi[0].Text,lvi[1].Text,lvi[2].Text,lvi[3].Text);
 			// Setting DialogResult after the collection dialog closes also closes this selection
 			// form.
-			af.ShowDialog();this.DialogResult=DialogResult.OK;
+			af.ShowDialog();af.Dispose();this.DialogResult=DialogResult.OK;
 		}
 		private void mItemRefresh_Click(object sender, System.EventArgs e)
 		{

@@ -1,6 +1,7 @@
 using System;
 using System.Linq;
 using System.Windows.Forms;
+using Newtonsoft.Json.Linq;
 using TalnoVan;
 using Xunit;
 
@@ -67,6 +68,21 @@ namespace TalnoVan.Tests
         }
 
         [Fact]
+        public void ByOrderFillsTheNextRowOfTheSameLot()
+        {
+            ((JArray)h.Server.Data["outbound"][0]["lines"]).Add(JObject.Parse("{sid:'9',pid:'1001',location:'A01-01-01',mount:10,lotno:'L2026A',mdate:'2026-10-01',pallet:''}"));
+            OutboundForm f = new OutboundForm();
+            f.Show();
+            Ui.Scan(f, "CK20261213001");
+            Ui.Get<TabControl>(f, "tabControl1").SelectedIndex = 1;
+            Ui.Scan(f, "A01-01-01");
+            Ui.Scan(f, "6901234567892L2026ACAP20");
+            Assert.Empty(Ui.Run(() => Ui.Scan(f, "6901234567892L2026ACAP10")));
+            Assert.Equal("10", Ui.Row(Ui.Get<ListView>(f, "lvScanStat"), 2)[5]);
+            Ui.Run(() => f.Close(), DialogResult.Yes);
+        }
+
+        [Fact]
         public void ByCustomerTakesAvailableStockAndUploads()
         {
             TLocal.S_General.IsManuMount = true;
@@ -78,14 +94,15 @@ namespace TalnoVan.Tests
             Assert.Equal("选择客户拣货出库【无单模式】", f.Text);
             Ui.Activate(f, "lvSel", 0);
             Assert.Equal("拣货出库【无单模式】", f.Text);
+            Ui.Scan(f, "A01-01-01");
+            Ui.Scan(f, "6901234567892CAP10");
             Ui.Scan(f, "A01-01-02");
-            Ui.Scan(f, "6901234567892");
+            Assert.Empty(Ui.Run(() => Ui.Scan(f, "6901234567892")));
             Ui.Get<TabControl>(f, "tabControl1").SelectedIndex = 1;
             Assert.Equal(new[] { "最大件数不能超过5件！" }, Ui.Run(() => Ui.Activate(f, "lvScanInfo", 1), onDialog: Ui.Type("6")));
             Ui.Run(() => Ui.Activate(f, "lvScanInfo", 1), onDialog: Ui.Type("5"));
-            Assert.Equal(new[] { "扫描失败，可用库存不足！" }, Ui.Run(() => Ui.Scan(f, "6901234567892")));
-            Ui.Scan(f, "A01-01-01");
-            Ui.Scan(f, "6901234567892CAP10");
+            Assert.Equal(2, Ui.Get<ListView>(f, "lvScanStat").Items.Count);
+            Assert.Equal(new[] { "扫描失败，可用库存不足！", "扫描失败，可用库存不足！" }, Ui.Run(() => { Ui.Scan(f, "6901234567908"); Ui.Scan(f, "6901234567892"); }));
             Ui.Click(f, "btnPos");
             Assert.Equal(0, Ui.Get<ListView>(f, "lvScanInfo").Items.Count);
             Assert.Equal(new[] { "成功完成出库作业！\n扫描数据已清空！" }, Ui.Run(() => Ui.Click(f, "upload")));
