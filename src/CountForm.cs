@@ -127,12 +127,12 @@ namespace TalnoVan
 			// row gets pid "0" and capacity "0", so it only counts as pieces.
 			string[] p= (htPd!=null) ? new string[]{(string)htPd["pid"],(string)htPd["name"],(string)htPd["pdno"],(string)htPd["code"],(string)htPd["capacity"],wd.SCB}:
 										new string[]{"0","","","","0",wd.SCB};
-			string aa = Convert.ToString(wd.STP);
+			string stp = Convert.ToString(wd.STP);
 			bool addflag = true;
 			// 临时计算出扫描的数量
 			int ntScan =0;
 			int nScanCu = ndt.ContainsKey("mount") ? TLocal.IntVal(ndt["mount"]) : 1,
-			nCapacity = ndt.ContainsKey("capacity") ? TLocal.IntVal(ndt["capacity"]) : TLocal.IntVal(p[4]);;
+			nCapacity = ndt.ContainsKey("capacity") ? TLocal.IntVal(ndt["capacity"]) : TLocal.IntVal(p[4]);
 			// A capacity above 1 means each scanned unit holds that many pieces. For example,
 			// capacity 12 and mount 3 give 36 pieces, while capacity 0 or 1 with mount 3 gives 3.
 			ntScan += nCapacity>1 ? nCapacity*nScanCu : nScanCu;
@@ -141,7 +141,7 @@ namespace TalnoVan
 			// name. The delete and edit handlers read them back by these indices.
 			ListViewItem lvi = lvScanInfo.Items.Add(
 									new ListViewItem(new string[] { p[0], ndt.Contains("serial")?(string)ndt["serial"]:"",
-											aa, p[5],nScanCu.ToString(),nCapacity.ToString(),p[2],p[3],p[1]}));
+											stp, p[5],nScanCu.ToString(),nCapacity.ToString(),p[2],p[3],p[1]}));
 			lvi.Selected = true;
 			scnCount += ntScan;
 			// Boxes go up by mount only when the scan has a capacity or a nonzero STP. A plain
@@ -152,13 +152,13 @@ namespace TalnoVan
 				ListViewItem tmpItem = lvScanStat.Items[ii];
 				// A statistics row is keyed by pid, STP, barcode and capacity. The same barcode
 				// with a different capacity gets its own row.
-				if(tmpItem.SubItems[0].Text.Equals(p[0]) && tmpItem.SubItems[1].Text.Equals(aa) && 
+				if(tmpItem.SubItems[0].Text.Equals(p[0]) && tmpItem.SubItems[1].Text.Equals(stp) && 
 				   tmpItem.SubItems[2].Text.Equals(p[5]) && tmpItem.SubItems[4].Text.Equals(nCapacity.ToString())){
 					tmpItem.SubItems[3].Text = Convert.ToString( TLocal.IntVal(tmpItem.SubItems[3].Text) + nScanCu);
 					addflag = false;	break;
 				}
 			}
-			if(addflag) lvScanStat.Items.Add(new ListViewItem(new string[] {p[0],aa,p[5],nScanCu.ToString(),nCapacity.ToString(),p[2],p[3],p[1]}));
+			if(addflag) lvScanStat.Items.Add(new ListViewItem(new string[] {p[0],stp,p[5],nScanCu.ToString(),nCapacity.ToString(),p[2],p[3],p[1]}));
 			ToolBeep.play(ToolBeep.AUDIO_SUCCESS, false);	// 扫描成功的语音提示
 		}
 
@@ -220,23 +220,23 @@ namespace TalnoVan
 			for(;i>=0;i--){		// 逆序循环为了兼容所有选择循环
 				int si = lvScanInfo.SelectedIndices[i];
 				string pid=lvScanInfo.Items[si].SubItems[0].Text;
-				// Here code holds the STP column (index 2), vv holds the barcode, ncp holds the
+				// Here stp holds the STP column (index 2), bar holds the barcode, ncp holds the
 				// mount and cu holds the capacity. Together they match the statistics key used in
 				// addPd.
-				string code=lvScanInfo.Items[si].SubItems[2].Text;
-				string vv=lvScanInfo.Items[si].SubItems[3].Text;
+				string stp=lvScanInfo.Items[si].SubItems[2].Text;
+				string bar=lvScanInfo.Items[si].SubItems[3].Text;
 				string cu = lvScanInfo.Items[si].SubItems[5].Text;
 				int ncp = TLocal.IntVal(lvScanInfo.Items[si].SubItems[4].Text), cuVal = TLocal.IntVal(cu);
 
 				// 删除相应的统计信息
 				for(int ii=lvScanStat.Items.Count-1;ii>=0;ii--){
-					if(lvScanStat.Items[ii].SubItems[0].Text.Equals(pid) && lvScanStat.Items[ii].SubItems[1].Text.Equals(code) &&
-					   lvScanStat.Items[ii].SubItems[2].Text.Equals(vv) && lvScanStat.Items[ii].SubItems[4].Text.Equals(cu)){
+					if(lvScanStat.Items[ii].SubItems[0].Text.Equals(pid) && lvScanStat.Items[ii].SubItems[1].Text.Equals(stp) &&
+					   lvScanStat.Items[ii].SubItems[2].Text.Equals(bar) && lvScanStat.Items[ii].SubItems[4].Text.Equals(cu)){
 						int v = TLocal.IntVal(lvScanStat.Items[ii].SubItems[3].Text) - ncp;
 						// Once the row's count would drop to zero or below, the row is removed
 						// instead of showing a non-positive number.
 						if( v<= 0) {
-							lvScanStat.Items.Remove(item: lvScanStat.Items[ii]);
+							lvScanStat.Items.Remove(lvScanStat.Items[ii]);
 							break;
 						}
 						lvScanStat.Items[ii].SubItems[3].Text = Convert.ToString(v);
@@ -244,13 +244,13 @@ namespace TalnoVan
 					}
 				}
 				wd.DelSerial(lvScanInfo.Items[si].SubItems[1].Text);
-				wd.DelPk(TLocal.IntVal(code), lvScanInfo.Items[si].SubItems[3].Text);
-				lvScanInfo.Items.Remove(item: lvScanInfo.Items[si]);
+				wd.DelPk(TLocal.IntVal(stp), lvScanInfo.Items[si].SubItems[3].Text);
+				lvScanInfo.Items.Remove(lvScanInfo.Items[si]);
 				// This mirrors the addition in addPd. Capacity 12 and mount 3 remove 36 pieces.
 				scnCount -= cuVal>0 ? ncp*cuVal : ncp;   // 计算已扫描的数量
-				scnBoxes -= (cuVal >0 || TLocal.IntVal(code)>0) ? ncp : 0;
+				scnBoxes -= (cuVal >0 || TLocal.IntVal(stp)>0) ? ncp : 0;
 				UpStats();    // 更新统计信息
-				statusBar.Text = string.Format("合计{0}件,最后删除:{1}",scnCount,vv);
+				statusBar.Text = string.Format("合计{0}件,最后删除:{1}",scnCount,bar);
 			}
 		}
 		
@@ -311,13 +311,13 @@ namespace TalnoVan
 				// 获取条码相关数据
 				int si = lvScanInfo.SelectedIndices[0];
 				string pid=lvScanInfo.Items[si].SubItems[0].Text;
-				string code=lvScanInfo.Items[si].SubItems[2].Text;
-				string vv=lvScanInfo.Items[si].SubItems[3].Text;
+				string stp=lvScanInfo.Items[si].SubItems[2].Text;
+				string bar=lvScanInfo.Items[si].SubItems[3].Text;
 				string cu = lvScanInfo.Items[si].SubItems[5].Text;
 				int ncp = TLocal.IntVal(lvScanInfo.Items[si].SubItems[4].Text), cuVal=TLocal.IntVal(cu);
 				
 				// Only rows with STP 0 can have their count changed by hand.
-				if(TLocal.IntVal(code)!=0) return;
+				if(TLocal.IntVal(stp)!=0) return;
 				
 				InputWindow iw = new InputWindow(ncp.ToString());
 				DialogResult dr = iw.ShowDialog();
@@ -338,8 +338,8 @@ namespace TalnoVan
 					// The info row and the totals change only when a matching statistics row
 					// exists. Otherwise the edit has no effect.
 					for(int i=0;i<lvScanStat.Items.Count;i++){
-						if(lvScanStat.Items[i].SubItems[0].Text.Equals(pid) && lvScanStat.Items[i].SubItems[1].Text.Equals(code) &&
-						   lvScanStat.Items[i].SubItems[2].Text.Equals(vv) && lvScanStat.Items[i].SubItems[4].Text.Equals(cu)){
+						if(lvScanStat.Items[i].SubItems[0].Text.Equals(pid) && lvScanStat.Items[i].SubItems[1].Text.Equals(stp) &&
+						   lvScanStat.Items[i].SubItems[2].Text.Equals(bar) && lvScanStat.Items[i].SubItems[4].Text.Equals(cu)){
 							lvScanStat.Items[i].SubItems[3].Text = Convert.ToString( TLocal.IntVal(lvScanStat.Items[i].SubItems[3].Text) + n - ncp );
 							lvScanInfo.Items[si].SubItems[4].Text = n.ToString();
 							// The change is applied as a difference. Going from 3 to 5 with

@@ -134,11 +134,11 @@ namespace TalnoVan
             // still leaves a terminating zero for IndexOf.
             byte[] b = new byte[1001];
             SpStartScan(ref b[0], 1000);
-            String str1 = Encoding.UTF8.GetString(b, 0, b.Length);
-            int str2 = str1.IndexOf('\0');
+            String text = Encoding.UTF8.GetString(b, 0, b.Length);
+            int end = text.IndexOf('\0');
             // Text is cut at the first NUL and then trimmed. If no byte is zero, IndexOf returns
             // -1 and Substring throws.
-            string result = str1.Substring(0, str2).Trim().TrimEnd("\n\r".ToCharArray());
+            string result = text.Substring(0, end).Trim().TrimEnd("\n\r".ToCharArray());
 
             //发声,扫码成功
             if (!String.IsNullOrEmpty(result))

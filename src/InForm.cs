@@ -117,9 +117,9 @@ namespace TalnoVan
             if (newpid == false)
                 foreach (string k in new string[] { "capacity", "lotno", "mdate" })
                 {
-                    var s1 = lst.Contains(k) ? (string)lst[k] : string.Empty;
-                    var s2 = kvscan.Contains(k) ? (string)kvscan[k] : string.Empty;
-                    newpid |= s1 != s2;
+                    var last = lst.Contains(k) ? (string)lst[k] : string.Empty;
+                    var scanned = kvscan.Contains(k) ? (string)kvscan[k] : string.Empty;
+                    newpid |= last != scanned;
                 }
             // sysup stays set while the controls are filled, so their ValueChanged and LostFocus
             // handlers do not call updScan partway through.

@@ -33,7 +33,7 @@ namespace TalnoVan
         /// Set once the navigation buttons are built, so a second login in the same session does
         /// not add a duplicate set of buttons.
         /// </summary>
-        private bool isLoadMoudle = false;
+        private bool isModuleLoaded = false;
 
         /// <summary>
         /// Clean up any resources being used.
@@ -230,7 +230,7 @@ namespace TalnoVan
 
                     if (state == 1)
                     {
-                        LoadMoudleByPost(2, 30);
+                        LoadModuleByPos(2, 30);
 
                         this.sbarMainForm.Text = string.Format("姓名:{0} 登录时间:{1}", TLocal.RealName, TLocal.LoginTime.ToString("yyyy-MM-dd HH:mm"));
 
@@ -280,9 +280,9 @@ namespace TalnoVan
               
                 this.Show();
 
-                // Buttons start at (2, 30), below the form's top edge; the isLoadMoudle guard
+                // Buttons start at (2, 30), below the form's top edge; the isModuleLoaded guard
                 // skips this on a repeat login after logout.
-                LoadMoudleByPost(2, 30);
+                LoadModuleByPos(2, 30);
                 this.sbarMainForm.Text = string.Format("姓名:{0} 登录时间:{1}", TLocal.RealName, TLocal.LoginTime.ToString("yyyy-MM-dd HH:mm"));
           
 
@@ -417,9 +417,9 @@ namespace TalnoVan
         /// x=121, then the row drops by 55 pixels. For example, buttons 1 and 2 sit at y=30,
         /// buttons 3 and 4 at y=85.
         /// </summary>
-        private void LoadMoudleByPost(int startx, int starty)
+        private void LoadModuleByPos(int startx, int starty)
         {
-            if (isLoadMoudle) { return; }
+            if (isModuleLoaded) { return; }
 
             frmWaittingHelp.Show("正在加载模块，请稍候...");
 
@@ -475,7 +475,7 @@ namespace TalnoVan
             }
             frmWaittingHelp.Dispose();
 
-            isLoadMoudle = true;
+            isModuleLoaded = true;
         }
 
         private void btnNav_OnButtonDoubleClicked(object sender, System.EventArgs e)

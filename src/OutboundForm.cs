@@ -963,9 +963,9 @@ namespace TalnoVan
                             full = true;
                             continue;
                         }
-                        ListViewItem item1 = lvScanInfo.Items.Add(new ListViewItem(
+                        ListViewItem scanItem = lvScanInfo.Items.Add(new ListViewItem(
                             new string[] { pid, serial, stp, posCode, barText, mount.ToString(), pallet.ToString(), lotno }));
-                        item1.Selected = true;
+                        scanItem.Selected = true;
                         v.SubItems[5].Text = Convert.ToString(sca);
                         v.SubItems[7].Text = Convert.ToString(TLocal.IntVal(v.SubItems[7].Text) + pallet);
                         if (app == sca)

@@ -148,30 +148,30 @@ namespace TalnoVan
                 this.es = new ErpService();
                 // The order list request sends no parameters; a status of "1" means data holds one
                 // row per order with seven columns in display order.
-                JsonObject jsonObject = new JsonObject(this.es.post("WmsPack/sel", ""));
+                JsonObject jo = new JsonObject(this.es.post("WmsPack/sel", ""));
                 frmWaittingHelp.Dispose();
-                if (jsonObject["status"].Value.Equals("1"))
+                if (jo["status"].Value.Equals("1"))
                 {
-                    JsonProperty jsonProperty = jsonObject["data"];
-                    for (int i = 0; i < jsonProperty.Count; i++)
+                    JsonProperty jp = jo["data"];
+                    for (int i = 0; i < jp.Count; i++)
                     {
                         this.lvSel.Items.Add(new ListViewItem(new string[]
                         {
-                            jsonProperty[i][0].Value,
-                            jsonProperty[i][1].Value,
-                            jsonProperty[i][2].Value,
-                            jsonProperty[i][3].Value,
-                            jsonProperty[i][4].Value,
-                            jsonProperty[i][5].Value,
-                            jsonProperty[i][6].Value
+                            jp[i][0].Value,
+                            jp[i][1].Value,
+                            jp[i][2].Value,
+                            jp[i][3].Value,
+                            jp[i][4].Value,
+                            jp[i][5].Value,
+                            jp[i][6].Value
                         }));
                     }
                 }
                 else
                 {
-                    if (!jsonObject["info"].Value.Equals(string.Empty))
+                    if (!jo["info"].Value.Equals(string.Empty))
                     {
-                        MessageBox.Show(jsonObject["info"].Value, "提示");
+                        MessageBox.Show(jo["info"].Value, "提示");
                     }
                     else
                     {
@@ -226,54 +226,54 @@ namespace TalnoVan
                 this.es = new ErpService();
                 // The product list is requested by order id, and its info field is passed on as
                 // the scan rule.
-                JsonObject jsonObject = new JsonObject(this.es.post("WmsPack/scan", "id=" + this.wd.WIID));
+                JsonObject jo = new JsonObject(this.es.post("WmsPack/scan", "id=" + this.wd.WIID));
                 frmWaittingHelp.Dispose();
-                if (jsonObject["status"].Value.Equals("1"))
+                if (jo["status"].Value.Equals("1"))
                 {
-                    JsonProperty jsonProperty = jsonObject["data"];
-                    for (int i = 0; i < jsonProperty.Count; i++)
+                    JsonProperty jp = jo["data"];
+                    for (int i = 0; i < jp.Count; i++)
                     {
-                        string value = jsonProperty[i]["pid"].Value;
-                        int mount = TLocal.IntVal(jsonProperty[i]["mount"].Value);
-                        bool exists = this.bufData.Contains(value);
-                        ArrayList arrayList = exists ? ((ArrayList)this.bufItem[value]) : new ArrayList();
+                        string pid = jp[i]["pid"].Value;
+                        int mount = TLocal.IntVal(jp[i]["mount"].Value);
+                        bool exists = this.bufData.Contains(pid);
+                        ArrayList rows = exists ? ((ArrayList)this.bufItem[pid]) : new ArrayList();
                         // The index is taken before the row is added, so it points at the row
                         // added below; lvScanStat must never be reordered or have rows removed
                         // while scans exist, since these indexes are stored in bufItem and in
                         // column 0 of lvScanInfo.
-                        arrayList.Add(this.lvScanStat.Items.Count);
+                        rows.Add(this.lvScanStat.Items.Count);
                         if (exists)
                         {
                             // The same product can arrive once per lot; its quantities are summed,
                             // e.g. lots of 6 and 4 give a total of 10.
-                            this.bufData[value] = (int)this.bufData[value] + mount;
-                            this.bufItem[value] = arrayList;
+                            this.bufData[pid] = (int)this.bufData[pid] + mount;
+                            this.bufItem[pid] = rows;
                         }
                         else
                         {
-                            this.bufData.Add(value, mount);
-                            this.bufItem.Add(value, arrayList);
+                            this.bufData.Add(pid, mount);
+                            this.bufItem.Add(pid, rows);
                         }
                         this.lvScanStat.Items.Add(new ListViewItem(new string[]
                         {
-                            value,
-                            string.IsNullOrEmpty(jsonProperty[i]["pdno"].Value) ? jsonProperty[i]["code"].Value : jsonProperty[i]["pdno"].Value,
-                            jsonProperty[i]["mount"].Value,
+                            pid,
+                            string.IsNullOrEmpty(jp[i]["pdno"].Value) ? jp[i]["code"].Value : jp[i]["pdno"].Value,
+                            jp[i]["mount"].Value,
                             "0",
-                            jsonProperty[i]["lotno"].Value,
-                            jsonProperty[i]["code"].Value,
-                            jsonProperty[i]["name"].Value,
-                            jsonProperty[i]["mdate"].Value
+                            jp[i]["lotno"].Value,
+                            jp[i]["code"].Value,
+                            jp[i]["name"].Value,
+                            jp[i]["mdate"].Value
                         }));
-                        this.wd.AddPd(jsonProperty[i]);
+                        this.wd.AddPd(jp[i]);
                     }
-                    this.wd.SetScanRule(jsonObject["info"].Value);
+                    this.wd.SetScanRule(jo["info"].Value);
                 }
                 else
                 {
                     // On failure the selection panel stays visible, so the worker can choose
                     // again.
-                    MessageBox.Show("加载失败：" + jsonObject["info"].Value, "提示");
+                    MessageBox.Show("加载失败：" + jo["info"].Value, "提示");
                     return;
                 }
             }
@@ -312,18 +312,18 @@ namespace TalnoVan
                 {
                     if (this.bufItem.Contains(pid))
                     {
-                        ArrayList arrayList = (ArrayList)this.bufItem[pid];
+                        ArrayList rows = (ArrayList)this.bufItem[pid];
                         bool full = false;
                         // bufItem holds, per product id, the row indexes in lvScanStat of that
                         // product's lots; a scan is matched against each of those rows by lot
                         // number until one accepts it.
-                        foreach (int current in arrayList)
+                        foreach (int row in rows)
                         {
-                            ListViewItem listViewItem = this.lvScanStat.Items[current];
-                            if (lotno.Equals(listViewItem.SubItems[4].Text))
+                            ListViewItem statItem = this.lvScanStat.Items[row];
+                            if (lotno.Equals(statItem.SubItems[4].Text))
                             {
-                                int total = TLocal.IntVal(listViewItem.SubItems[2].Text);
-                                int scanned = TLocal.IntVal(listViewItem.SubItems[3].Text) + mount;
+                                int total = TLocal.IntVal(statItem.SubItems[2].Text);
+                                int scanned = TLocal.IntVal(statItem.SubItems[3].Text) + mount;
                                 // Example: a row with total 10 and 8 already scanned takes no scan
                                 // of 3, because 11 exceeds 10; the next row of the same lot is
                                 // tried, and nothing is recorded when none has room.
@@ -337,7 +337,7 @@ namespace TalnoVan
                                 // back by position.
                                 ListViewItem scanItem = this.lvScanInfo.Items.Add(new ListViewItem(new string[]
                                 {
-                                    Convert.ToString(current),
+                                    Convert.ToString(row),
                                     pid,
                                     serial,
                                     stp,
@@ -347,10 +347,10 @@ namespace TalnoVan
                                     lotno
                                 }));
                                 scanItem.Selected = true;
-                                listViewItem.SubItems[3].Text = Convert.ToString(scanned);
+                                statItem.SubItems[3].Text = Convert.ToString(scanned);
                                 if (total == scanned)
                                 {
-                                    listViewItem.ForeColor = Color.Blue;
+                                    statItem.ForeColor = Color.Blue;
                                 }
                                 this.scnCount += mount;
                                 this.statusBar.Text = string.Format("合计{0}件,最后扫描:{1}", Convert.ToString(this.scnCount), barText);
@@ -388,24 +388,24 @@ namespace TalnoVan
                 frmWaittingHelp.Show("正在查询出库单，请稍后...");
                 // The scanned text is URL-encoded because it is sent as a form value; on success
                 // it also becomes the shown order number.
-                JsonObject jsonObject = new JsonObject(this.es.post("WmsPack/wmno", "iono=" + TLocal.UrlEncode(barText)));
+                JsonObject jo = new JsonObject(this.es.post("WmsPack/wmno", "iono=" + TLocal.UrlEncode(barText)));
                 frmWaittingHelp.Dispose();
-                if (jsonObject["status"].Value.Equals("1"))
+                if (jo["status"].Value.Equals("1"))
                 {
-                    JsonProperty jsonProperty = jsonObject["data"];
+                    JsonProperty jp = jo["data"];
                     this.wd.Init();
-                    this.wd.WIID = TLocal.IntVal(jsonProperty[0].Value);
-                    this.wd.CUID = TLocal.IntVal(jsonProperty[1].Value);
-                    this.lblCu.Text = jsonProperty[2].Value;
-                    this.lblRec.Text = jsonProperty[3].Value;
+                    this.wd.WIID = TLocal.IntVal(jp[0].Value);
+                    this.wd.CUID = TLocal.IntVal(jp[1].Value);
+                    this.lblCu.Text = jp[2].Value;
+                    this.lblRec.Text = jp[3].Value;
                     this.lblNo.Text = barText;
                     this.setSel();
                 }
                 else
                 {
-                    if (!jsonObject["info"].Value.Equals(string.Empty))
+                    if (!jo["info"].Value.Equals(string.Empty))
                     {
-                        MessageBox.Show(jsonObject["info"].Value, "提示");
+                        MessageBox.Show(jo["info"].Value, "提示");
                     }
                 }
             }
@@ -446,13 +446,13 @@ namespace TalnoVan
                 MessageBox.Show("请先扫描箱号！", "提示", MessageBoxButtons.OK, MessageBoxIcon.Exclamation, MessageBoxDefaultButton.Button1);
                 return;
             }
-            Hashtable hashtable = this.wd.ParseCode(barText);
-            if (hashtable == null)
+            Hashtable ht = this.wd.ParseCode(barText);
+            if (ht == null)
             {
                 MessageBox.Show(this.wd.Error, "提示");
                 return;
             }
-            List<Hashtable> list = this.wd.FetchPd(hashtable);
+            List<Hashtable> list = this.wd.FetchPd(ht);
             // The error is shown but parsing continues, so any products FetchPd did return are
             // still processed.
             if (!string.IsNullOrEmpty(this.wd.Error))
@@ -465,15 +465,15 @@ namespace TalnoVan
             }
             for (int i = 0; i < list.Count; i++)
             {
-                hashtable = list[i];
-                string serial = hashtable.Contains("serial") ? ((string)hashtable["serial"]) : string.Empty;
-                string lotno = hashtable.Contains("lotno") ? ((string)hashtable["lotno"]) : string.Empty;
-                int mount = hashtable.Contains("mount") ? TLocal.IntVal(hashtable["mount"]) : 1;
-                int capacity = hashtable.Contains("capacity") ? TLocal.IntVal(hashtable["capacity"]) : 0;
+                ht = list[i];
+                string serial = ht.Contains("serial") ? ((string)ht["serial"]) : string.Empty;
+                string lotno = ht.Contains("lotno") ? ((string)ht["lotno"]) : string.Empty;
+                int mount = ht.Contains("mount") ? TLocal.IntVal(ht["mount"]) : 1;
+                int capacity = ht.Contains("capacity") ? TLocal.IntVal(ht["capacity"]) : 0;
                 // When a capacity is present the scanned count is multiplied by it, e.g. mount 2
                 // with capacity 12 packs 24 pieces; otherwise the plain mount is used, defaulting
                 // to 1.
-                this.setProduct((string)hashtable["pid"], serial, this.wd.STP.ToString(), this.wd.SCB, lotno, (capacity > 0) ? (mount * capacity) : mount);
+                this.setProduct((string)ht["pid"], serial, this.wd.STP.ToString(), this.wd.SCB, lotno, (capacity > 0) ? (mount * capacity) : mount);
             }
         }
 
@@ -545,14 +545,14 @@ namespace TalnoVan
                 int stp = TLocal.IntVal(this.lvScanInfo.Items[index].SubItems[3].Text);
                 string barText = this.lvScanInfo.Items[index].SubItems[4].Text;
                 int mount = TLocal.IntVal(this.lvScanInfo.Items[index].SubItems[5].Text);
-                ListViewItem listViewItem = this.lvScanStat.Items[statIndex];
-                int scanned = TLocal.IntVal(listViewItem.SubItems[3].Text) - mount;
-                listViewItem.SubItems[3].Text = scanned.ToString();
+                ListViewItem statItem = this.lvScanStat.Items[statIndex];
+                int scanned = TLocal.IntVal(statItem.SubItems[3].Text) - mount;
+                statItem.SubItems[3].Text = scanned.ToString();
                 // Adding mount back recovers the count before deletion; if that equalled the total
                 // the row had been marked complete, so its colour is reset.
-                if (scanned + mount == TLocal.IntVal(listViewItem.SubItems[2].Text))
+                if (scanned + mount == TLocal.IntVal(statItem.SubItems[2].Text))
                 {
-                    listViewItem.ForeColor = Color.Black;
+                    statItem.ForeColor = Color.Black;
                 }
                 this.wd.DelSerial(this.lvScanInfo.Items[index].SubItems[2].Text);
                 this.wd.DelPk(stp, barText);
@@ -570,27 +570,27 @@ namespace TalnoVan
             }
             else
             {
-                StringBuilder stringBuilder = new StringBuilder();
-                Hashtable hashtable = new Hashtable();
+                StringBuilder sb = new StringBuilder();
+                Hashtable groups = new Hashtable();
                 for (int i = 0; i < this.lvScanInfo.Items.Count; i++)
                 {
                     // Scans are grouped by box, product id and lot, and their quantities summed,
                     // so the server gets one entry per group rather than one per scan.
                     string key = string.Format("{0},{1},{2}", TLocal.JsonString(this.lvScanInfo.Items[i].SubItems[6].Text), this.lvScanInfo.Items[i].SubItems[1].Text, TLocal.JsonString(this.lvScanInfo.Items[i].SubItems[7].Text));
                     int mount = TLocal.IntVal(this.lvScanInfo.Items[i].SubItems[5].Text);
-                    if (hashtable.Contains(key))
+                    if (groups.Contains(key))
                     {
-                        hashtable[key] = (int)hashtable[key] + mount;
+                        groups[key] = (int)groups[key] + mount;
                     }
                     else
                     {
-                        hashtable.Add(key, mount);
+                        groups.Add(key, mount);
                     }
                 }
 
-                foreach (string current in hashtable.Keys)
+                foreach (string group in groups.Keys)
                 {
-                    stringBuilder.Append(string.Format(",[{0},{1}]", current, (int)hashtable[current]));
+                    sb.Append(string.Format(",[{0},{1}]", group, (int)groups[group]));
                 }
                 try
                 {
@@ -600,19 +600,19 @@ namespace TalnoVan
                     // wrapping in brackets gives a JSON array, e.g. [[box,pid,lot,5],[...]]. This
                     // runs only when at least one scan exists, which the empty check above
                     // guarantees.
-                    stringBuilder.Remove(0, 1).Insert(0, "[").Append("]");
+                    sb.Remove(0, 1).Insert(0, "[").Append("]");
                     string args = string.Format("sn={0}&wiid={1}&cuid={2}&d={3}&mk={4}&stime={5}", new object[]
                     {
                         this.wd.Serial,
                         this.wd.WIID,
                         this.wd.CUID,
-                        TLocal.UrlEncode(stringBuilder.ToString()),
+                        TLocal.UrlEncode(sb.ToString()),
                         TLocal.UrlEncode(this.txtRemark.Text),
                         this.wd.StartT
                     });
-                    JsonObject jsonObject = new JsonObject(this.es.post("WmsPack/save", args));
+                    JsonObject jo = new JsonObject(this.es.post("WmsPack/save", args));
                     frmWaittingHelp.Dispose();
-                    if (jsonObject["status"].Value.Equals("1"))
+                    if (jo["status"].Value.Equals("1"))
                     {
                         string text = "数据上传成功";
                         DialogResult dialogResult = MessageBox.Show("上传数据成功，退出当前扫描任务吗?", "上传成功", MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button1);
@@ -624,16 +624,16 @@ namespace TalnoVan
                             this.ClearData();
                         }
                         this.statusBar.Text = text;
-                        if (!jsonObject["info"].Value.Equals(""))
+                        if (!jo["info"].Value.Equals(""))
                         {
-                            this.statusBar.Text = jsonObject["info"].Value;
+                            this.statusBar.Text = jo["info"].Value;
                         }
                     }
                     // The info message is written to the status bar whether or not the upload
                     // succeeded, so a failure reason from the server is still shown.
-                    if (!jsonObject["info"].Value.Equals(""))
+                    if (!jo["info"].Value.Equals(""))
                     {
-                        this.statusBar.Text = jsonObject["info"].Value;
+                        this.statusBar.Text = jo["info"].Value;
                     }
                 }
                 catch (Exception ex)

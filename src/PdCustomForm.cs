@@ -120,9 +120,9 @@ namespace TalnoVan
 				// Close the wait box before any message box can appear; finally closes it again on
 				// every path, including when post throws.
 				frmWaittingHelp.Dispose();
-				JsonObject jsonObject=new JsonObject(res);
-				if(jsonObject["status"].Value.Equals("1")){
-					JsonProperty jcus=jsonObject["data"];
+				JsonObject jo=new JsonObject(res);
+				if(jo["status"].Value.Equals("1")){
+					JsonProperty jcus=jo["data"];
 					for(int i=0;i<jcus.Count;i++){
 						// Column order must match the sub-item indexes read in mItemScan_Click.
 						lvCu.Items.Add(new ListViewItem(new string[]{jcus[i][0].Value,jcus[i][1].Value,jcus[i][2].Value}));

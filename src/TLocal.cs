@@ -47,11 +47,11 @@ namespace TalnoVan
                 document.Load(file);
                 XmlNode node = document.SelectSingleNode("Settings//general");
                 XmlNodeList childNodes = node.ChildNodes;
-                foreach (XmlNode node2 in childNodes)
+                foreach (XmlNode child in childNodes)
                 {
-                    if (node2.NodeType == XmlNodeType.Element)
+                    if (child.NodeType == XmlNodeType.Element)
                     {
-                        XmlElement element = (XmlElement)node2;
+                        XmlElement element = (XmlElement)child;
                         if (element.GetAttribute("key") == "AppName")
                         {
                             _appname = element.InnerText;
@@ -251,10 +251,10 @@ namespace TalnoVan
                     // DateTime ticks are wrapped in TimeSpans so that Duration gives the absolute
                     // gap whichever clock is ahead. For example, 10:00:00 local against 10:00:07
                     // server gives 7 s, so the clock is set.
-                    TimeSpan span = new TimeSpan(DateTime.Now.Ticks);
-                    TimeSpan span2 = new TimeSpan(time.Ticks);
-                    TimeSpan span3 = span.Subtract(span2).Duration();
-                    if (span3.TotalSeconds > 5.0)
+                    TimeSpan local = new TimeSpan(DateTime.Now.Ticks);
+                    TimeSpan server = new TimeSpan(time.Ticks);
+                    TimeSpan gap = local.Subtract(server).Duration();
+                    if (gap.TotalSeconds > 5.0)
                     {
                         SYSTEMTIME lpSystemTime = new SYSTEMTIME();
                         lpSystemTime.wYear = Convert.ToUInt16(time.Year);
@@ -278,11 +278,10 @@ namespace TalnoVan
         {
             get
             {
-                // Location is the assembly's local path. GetDirectoryName strips the file name, and
-                // the short path "\sys.xml" is appended to it.
-                string codeBase = Assembly.GetExecutingAssembly().Location;
+                // Location is the assembly's local path. GetDirectoryName strips the file name.
+                string location = Assembly.GetExecutingAssembly().Location;
                   
-                return Path.GetDirectoryName(codeBase);
+                return Path.GetDirectoryName(location);
             }
         }
 
@@ -290,9 +289,9 @@ namespace TalnoVan
         {
             get
             {
-                string codeBase = Assembly.GetExecutingAssembly().Location;
+                string location = Assembly.GetExecutingAssembly().Location;
 
-                return Path.GetDirectoryName(codeBase) + m_configShortPath;
+                return Path.GetDirectoryName(location) + m_configShortPath;
             }
         }
 
@@ -326,11 +325,11 @@ namespace TalnoVan
                 document.Load(file);
                 XmlNode node = document.SelectSingleNode("Settings//general");
                 XmlNodeList childNodes = node.ChildNodes;
-                foreach (XmlNode node2 in childNodes)
+                foreach (XmlNode child in childNodes)
                 {
-                    if (node2.NodeType == XmlNodeType.Element)
+                    if (child.NodeType == XmlNodeType.Element)
                     {
-                        XmlElement element = (XmlElement)node2;
+                        XmlElement element = (XmlElement)child;
                         if (element.GetAttribute("key") == "ServiceAddress")
                         {
                             element.InnerText = S_General.ServiceAddress;

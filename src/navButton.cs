@@ -18,7 +18,7 @@ namespace TalnoVan
         private Image m_icon;
         private ImageAttributes m_imageAttrib;
         private Rectangle m_imageRect;
-        private Rectangle m_boderRect;
+        private Rectangle m_borderRect;
         private Rectangle m_nameRect;
         private Rectangle m_descRect;
         private Font m_nameFont;
@@ -66,7 +66,7 @@ namespace TalnoVan
         public void CalcLayout()
         {
             this.m_imageRect = new Rectangle(2, 2, 0x2d, 0x2d);
-            this.m_boderRect = new Rectangle(0, 0, base.Width - 1, base.Height - 1);
+            this.m_borderRect = new Rectangle(0, 0, base.Width - 1, base.Height - 1);
             this.m_nameRect = new Rectangle(0x31, 12, (base.Width - 0x2d) - 2, 15);
             this.m_descRect = new Rectangle(2, 0x2f, base.Width - 2, 15);
         }
@@ -79,7 +79,7 @@ namespace TalnoVan
                 // control, so part of the stroke falls outside and is clipped.
                 using (Pen pen = new Pen(Color.FromArgb(0x31, 0x6a, 0xc5), 3f))
                 {
-                    e.Graphics.DrawRectangle(pen, m_boderRect);
+                    e.Graphics.DrawRectangle(pen, m_borderRect);
                 }
                 if (this.m_icon != null)
                 {
@@ -99,7 +99,7 @@ namespace TalnoVan
                 {
                     pen = new Pen(Color.DarkGray);
                 }
-                e.Graphics.DrawRectangle(pen, m_boderRect);
+                e.Graphics.DrawRectangle(pen, m_borderRect);
                 pen.Dispose();
                 if (this.m_icon != null)
                 {
