@@ -5,7 +5,6 @@ using System.ComponentModel;
 using System.Text;
 using System.Text.RegularExpressions;
 using System.Windows.Forms;
-using TalnoVan;
 
 namespace TalnoVan
 {

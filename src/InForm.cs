@@ -113,8 +113,8 @@ namespace TalnoVan
             string pidscan = (string)kvscan["pid"];
             //if pid != last.pid or (+capacity, +lotno, +mdate) != last.
 
-            Boolean newpid = wd.STP == 0 && pidscan.Equals(pid) ? false : true;
-            if (newpid == false)
+            Boolean newpid = !(wd.STP == 0 && pidscan.Equals(pid));
+            if (!newpid)
                 foreach (string k in new string[] { "capacity", "lotno", "mdate" })
                 {
                     var last = lst.Contains(k) ? (string)lst[k] : string.Empty;
@@ -158,7 +158,7 @@ namespace TalnoVan
         private Boolean setLocal(Boolean isPos)
         {
             string pos = txtLocal.Text.Trim();
-            int statu = isPos ? (COL_LOCATION) : (COL_PABAR);
+            int statu = isPos ? COL_LOCATION : COL_PABAR;
             // Location tips are recorded only for a non-empty location. A pallet code never adds a
             // tip.
             var exPos = isPos && !pos.Equals(String.Empty);
@@ -166,14 +166,14 @@ namespace TalnoVan
             TipsTool.Dispose();
             for (int i = 0; i < lvScanStat.Items.Count; i++)
             {
-                if (!lvScanStat.Items[i].SubItems[1].Text.Equals("1"))
+                if (!lvScanStat.Items[i].SubItems[COL_STA].Text.Equals("1"))
                 {
                     ListViewItem.ListViewSubItemCollection scan = lvScanStat.Items[i].SubItems;
-                    scan[1].Text = "1";
+                    scan[COL_STA].Text = "1";
                     scan[statu].Text = pos;
                     // The tip quantity is mount times capacity, for example 3 × 12 = 36. A
                     // capacity of 0 gives 0.
-                    if (exPos) TipsTool.Add((string)scan[COL_PID].Text, (string)pos, TLocal.IntVal(scan[COL_MOUNT].Text) * TLocal.IntVal(scan[COL_CAPACITY].Text));
+                    if (exPos) TipsTool.Add(scan[COL_PID].Text, pos, TLocal.IntVal(scan[COL_MOUNT].Text) * TLocal.IntVal(scan[COL_CAPACITY].Text));
                     haveData = true;
                 }
             }
@@ -720,10 +720,10 @@ namespace TalnoVan
             }
             int del = lvScanStat.SelectedIndices[0];
 
-            if (lvScanStat.Items[del].SubItems[1].Text.Equals("1"))
+            if (lvScanStat.Items[del].SubItems[COL_STA].Text.Equals("1"))
             {
-                lvScanStat.Items[del].SubItems[1].Text = "0";
-                lvScanStat.Items[del].SubItems[2].Text = "";
+                lvScanStat.Items[del].SubItems[COL_STA].Text = "0";
+                lvScanStat.Items[del].SubItems[COL_LOCATION].Text = "";
             }
             else if (DialogResult.Yes == MessageBox.Show("确认要删除选中项？", "删除", MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button1))
             {

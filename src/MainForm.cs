@@ -3,7 +3,6 @@ using System.Drawing;
 using System.IO;
 using System.Windows.Forms;
 using System.Threading;
-using TalnoVan;
 
 namespace TalnoVan
 {
@@ -457,7 +456,7 @@ namespace TalnoVan
                 btn.Size = new System.Drawing.Size(116, 50);
                 btn.TabIndex = tabindex;
                 // The first button starts selected.
-                btn.P_Selected = tabindex == 1 ? true : false;
+                btn.P_Selected = tabindex == 1;
                 btn.OnButtonDoubleClicked += new EventHandler(btnNav_OnButtonDoubleClicked);
                 this.Controls.Add(btn);
 

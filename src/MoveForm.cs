@@ -3,7 +3,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using System.Collections;
 using System.Collections.Generic;
-using TalnoVan;
 using System.Text;
 using System.ComponentModel;
 
@@ -536,7 +535,7 @@ namespace TalnoVan
                 // tx equals mResult only when both are 0 (the last pending pick removed, green) or
                 // both are 1 (one put-away undone, back to black).
                 if (tx == mResult)
-                    ChangeColor(pack, (tx == 0 ? true : false));
+                    ChangeColor(pack, tx == 0);
 
                 if (iMount == 0)
                 {

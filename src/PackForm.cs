@@ -466,8 +466,8 @@ namespace TalnoVan
             for (int i = 0; i < list.Count; i++)
             {
                 ht = list[i];
-                string serial = ht.Contains("serial") ? ((string)ht["serial"]) : string.Empty;
-                string lotno = ht.Contains("lotno") ? ((string)ht["lotno"]) : string.Empty;
+                string serial = ht.Contains("serial") ? (string)ht["serial"] : string.Empty;
+                string lotno = ht.Contains("lotno") ? (string)ht["lotno"] : string.Empty;
                 int mount = ht.Contains("mount") ? TLocal.IntVal(ht["mount"]) : 1;
                 int capacity = ht.Contains("capacity") ? TLocal.IntVal(ht["capacity"]) : 0;
                 // When a capacity is present the scanned count is multiplied by it, e.g. mount 2
@@ -614,7 +614,6 @@ namespace TalnoVan
                     frmWaittingHelp.Dispose();
                     if (jo["status"].Value.Equals("1"))
                     {
-                        string text = "数据上传成功";
                         DialogResult dialogResult = MessageBox.Show("上传数据成功，退出当前扫描任务吗?", "上传成功", MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button1);
                         if (dialogResult == DialogResult.Yes)
                         {
@@ -623,7 +622,7 @@ namespace TalnoVan
                             // still ask for confirmation.
                             this.ClearData();
                         }
-                        this.statusBar.Text = text;
+                        this.statusBar.Text = "数据上传成功";
                         if (!jo["info"].Value.Equals(""))
                         {
                             this.statusBar.Text = jo["info"].Value;

@@ -80,7 +80,7 @@ namespace TalnoVan
                         {
                             // Only the exact text "1" counts as true. "true", "yes" or an empty
                             // element all read as false.
-                            S_General.LoginState = (element.InnerText == "1") ? true : false;
+                            S_General.LoginState = element.InnerText == "1";
                         }
                         else if (element.GetAttribute("key") == "Version")
                         {
@@ -88,7 +88,7 @@ namespace TalnoVan
                         }
                         else if (element.GetAttribute("key") == "IsUsePosTip")
                         {
-                            S_General.IsUsePosTip = (element.InnerText == "1") ? true : false;
+                            S_General.IsUsePosTip = element.InnerText == "1";
                         }
                         else if (element.GetAttribute("key") == "PosRegex")
                         {
@@ -104,7 +104,7 @@ namespace TalnoVan
                         }
                         else if (element.GetAttribute("key") == "IsManuMount")
                         {
-                            S_General.IsManuMount = (element.InnerText == "1") ? true : false;
+                            S_General.IsManuMount = element.InnerText == "1";
                         }
                         else if (element.GetAttribute("key") == "OutMode")
                         {
@@ -129,7 +129,7 @@ namespace TalnoVan
                             // This flag is compared with a different literal from the "1" used by
                             // the other flags. The value written into the file has to match that
                             // literal exactly.
-                            S_General.IsAutoCheckVersion = (element.InnerText == "是") ? true : false;
+                            S_General.IsAutoCheckVersion = element.InnerText == "是";
                         }
                         else if (element.GetAttribute("key") == "AutoCheckInterval")
                         {

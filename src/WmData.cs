@@ -312,7 +312,7 @@ namespace TalnoVan
 			ls.Add(string.Format("isi={0}",this._isi));
 			ls.Add(string.Format("cuid={0}",this.cuid));
 			ls.Add(string.Format("wiid={0}",this.wiid));
-			ErpService es=(new ErpService());
+			ErpService es=new ErpService();
 			try
 			{
 				frmWaittingHelp.Show("正在远程查询产品...");
@@ -327,7 +327,7 @@ namespace TalnoVan
 						this.AddPd(jp[i]);
 						lt.Add(this.ToPd(jp[i],kdt));
 					}
-					this.error=string.IsNullOrEmpty(jo["info"].Value)?string.Empty:jo["info"].Value;
+					this.error=jo["info"].Value;
 				}else{this.error=string.IsNullOrEmpty(jo["info"].Value)?"没有找到相应的产品！":jo["info"].Value;}
 			}
 			catch(Exception ex){frmWaittingHelp.Dispose();this.error="查找产品失败："+ex.Message;}
@@ -448,11 +448,9 @@ namespace TalnoVan
 			foreach(string bp in dcRg.Keys)
 			{
 				if(!key.Equals(dcRg[bp])){continue;}
-				string val=string.Empty;
 				Regex reg=new Regex(bp,RegexOptions.IgnoreCase);
 				MatchCollection mch=reg.Matches(barText);
-				val=mch.Count>0?mch[0].Value:string.Empty;
-				return val;
+				return mch.Count>0?mch[0].Value:string.Empty;
 			}
 			return string.Empty;
 		}

@@ -129,16 +129,16 @@ namespace TalnoVan
             // 
             // panelNet
             // 
-            this.panelNet.Location = new System.Drawing.Point((0), (0));
+            this.panelNet.Location = new System.Drawing.Point(0, 0);
             this.panelNet.Name = "panelNet";
             this.panelNet.Size = new System.Drawing.Size(100, 100);
             // 
             // btnSave
             // 
             this.btnSave.Font = new System.Drawing.Font("Tahoma", 9F, System.Drawing.FontStyle.Regular);
-            this.btnSave.Location = new System.Drawing.Point((155), (242));
+            this.btnSave.Location = new System.Drawing.Point(155, 242);
             this.btnSave.Name = "btnSave";
-            this.btnSave.Size = new System.Drawing.Size((70), (22));
+            this.btnSave.Size = new System.Drawing.Size(70, 22);
             this.btnSave.TabIndex = 7;
             this.btnSave.Text = "确定";
             this.btnSave.Click += new System.EventHandler(this.btnSave_Click);
@@ -146,50 +146,50 @@ namespace TalnoVan
             // label2
             // 
             this.label2.Font = new System.Drawing.Font("Tahoma", 9F, System.Drawing.FontStyle.Regular);
-            this.label2.Location = new System.Drawing.Point((10), (43));
+            this.label2.Location = new System.Drawing.Point(10, 43);
             this.label2.Name = "label2";
-            this.label2.Size = new System.Drawing.Size((213), (15));
+            this.label2.Size = new System.Drawing.Size(213, 15);
             this.label2.Text = "托盘条码规则（正则，非专勿动）";
             // 
             // txtPalletRegex
             // 
             this.txtPalletRegex.Font = new System.Drawing.Font("Tahoma", 9F, System.Drawing.FontStyle.Regular);
-            this.txtPalletRegex.Location = new System.Drawing.Point((10), (58));
+            this.txtPalletRegex.Location = new System.Drawing.Point(10, 58);
             this.txtPalletRegex.Name = "txtPalletRegex";
-            this.txtPalletRegex.Size = new System.Drawing.Size((213), (21));
+            this.txtPalletRegex.Size = new System.Drawing.Size(213, 21);
             this.txtPalletRegex.TabIndex = 3;
             // 
             // chkLoginState
             // 
             this.chkLoginState.Font = new System.Drawing.Font("Tahoma", 9F, System.Drawing.FontStyle.Regular);
-            this.chkLoginState.Location = new System.Drawing.Point((10), (242));
+            this.chkLoginState.Location = new System.Drawing.Point(10, 242);
             this.chkLoginState.Name = "chkLoginState";
-            this.chkLoginState.Size = new System.Drawing.Size((95), (21));
+            this.chkLoginState.Size = new System.Drawing.Size(95, 21);
             this.chkLoginState.TabIndex = 6;
             this.chkLoginState.Text = "自动登录";
             // 
             // txtPosRegex
             // 
             this.txtPosRegex.Font = new System.Drawing.Font("Tahoma", 9F, System.Drawing.FontStyle.Regular);
-            this.txtPosRegex.Location = new System.Drawing.Point((10), (19));
+            this.txtPosRegex.Location = new System.Drawing.Point(10, 19);
             this.txtPosRegex.Name = "txtPosRegex";
-            this.txtPosRegex.Size = new System.Drawing.Size((213), (21));
+            this.txtPosRegex.Size = new System.Drawing.Size(213, 21);
             this.txtPosRegex.TabIndex = 4;
             // 
             // label3
             // 
             this.label3.Font = new System.Drawing.Font("Tahoma", 9F, System.Drawing.FontStyle.Regular);
-            this.label3.Location = new System.Drawing.Point((10), (4));
+            this.label3.Location = new System.Drawing.Point(10, 4);
             this.label3.Name = "label3";
-            this.label3.Size = new System.Drawing.Size((210), (15));
+            this.label3.Size = new System.Drawing.Size(210, 15);
             this.label3.Text = "库位编码规则（正则，非专勿动）";
             // 
             // label4
             // 
             this.label4.Font = new System.Drawing.Font("Tahoma", 9F, System.Drawing.FontStyle.Regular);
-            this.label4.Location = new System.Drawing.Point((10), (199));
+            this.label4.Location = new System.Drawing.Point(10, 199);
             this.label4.Name = "label4";
-            this.label4.Size = new System.Drawing.Size((72), (15));
+            this.label4.Size = new System.Drawing.Size(72, 15);
             this.label4.Text = "出库模式";
             // 
             // cmbOutMode
@@ -197,9 +197,9 @@ namespace TalnoVan
             this.cmbOutMode.Font = new System.Drawing.Font("Tahoma", 9F, System.Drawing.FontStyle.Regular);
             this.cmbOutMode.Items.Add("按出库单出库");
             this.cmbOutMode.Items.Add("无出库单出库");
-            this.cmbOutMode.Location = new System.Drawing.Point((10), (214));
+            this.cmbOutMode.Location = new System.Drawing.Point(10, 214);
             this.cmbOutMode.Name = "cmbOutMode";
-            this.cmbOutMode.Size = new System.Drawing.Size((113), (21));
+            this.cmbOutMode.Size = new System.Drawing.Size(113, 21);
             this.cmbOutMode.TabIndex = 5;
             // 
             // cmbPosTip
@@ -207,17 +207,17 @@ namespace TalnoVan
             this.cmbPosTip.Font = new System.Drawing.Font("Tahoma", 9F, System.Drawing.FontStyle.Regular);
             this.cmbPosTip.Items.Add("停用提示");
             this.cmbPosTip.Items.Add("提示库位");
-            this.cmbPosTip.Location = new System.Drawing.Point((10), (136));
+            this.cmbPosTip.Location = new System.Drawing.Point(10, 136);
             this.cmbPosTip.Name = "cmbPosTip";
-            this.cmbPosTip.Size = new System.Drawing.Size((113), (21));
+            this.cmbPosTip.Size = new System.Drawing.Size(113, 21);
             this.cmbPosTip.TabIndex = 14;
             // 
             // label5
             // 
             this.label5.Font = new System.Drawing.Font("Tahoma", 9F, System.Drawing.FontStyle.Regular);
-            this.label5.Location = new System.Drawing.Point((10), (121));
+            this.label5.Location = new System.Drawing.Point(10, 121);
             this.label5.Name = "label5";
-            this.label5.Size = new System.Drawing.Size((121), (15));
+            this.label5.Size = new System.Drawing.Size(121, 15);
             this.label5.Text = "入库上架库位提示";
             // 
             // cmbManuMount
@@ -225,33 +225,33 @@ namespace TalnoVan
             this.cmbManuMount.Font = new System.Drawing.Font("Tahoma", 9F, System.Drawing.FontStyle.Regular);
             this.cmbManuMount.Items.Add("禁止手输");
             this.cmbManuMount.Items.Add("允许手输");
-            this.cmbManuMount.Location = new System.Drawing.Point((10), (175));
+            this.cmbManuMount.Location = new System.Drawing.Point(10, 175);
             this.cmbManuMount.Name = "cmbManuMount";
-            this.cmbManuMount.Size = new System.Drawing.Size((113), (21));
+            this.cmbManuMount.Size = new System.Drawing.Size(113, 21);
             this.cmbManuMount.TabIndex = 17;
             // 
             // label6
             // 
             this.label6.Font = new System.Drawing.Font("Tahoma", 9F, System.Drawing.FontStyle.Regular);
-            this.label6.Location = new System.Drawing.Point((10), (160));
+            this.label6.Location = new System.Drawing.Point(10, 160);
             this.label6.Name = "label6";
-            this.label6.Size = new System.Drawing.Size((113), (15));
+            this.label6.Size = new System.Drawing.Size(113, 15);
             this.label6.Text = "允许手动输入件数";
             // 
             // txtBoxRegex
             // 
-            this.txtBoxRegex.Font = new System.Drawing.Font("Tahoma", (float)(9), System.Drawing.FontStyle.Regular);
-            this.txtBoxRegex.Location = new System.Drawing.Point((10), (97));
+            this.txtBoxRegex.Font = new System.Drawing.Font("Tahoma", 9F, System.Drawing.FontStyle.Regular);
+            this.txtBoxRegex.Location = new System.Drawing.Point(10, 97);
             this.txtBoxRegex.Name = "txtBoxRegex";
-            this.txtBoxRegex.Size = new System.Drawing.Size((213), (21));
+            this.txtBoxRegex.Size = new System.Drawing.Size(213, 21);
             this.txtBoxRegex.TabIndex = 27;
             // 
             // label1
             // 
             this.label1.Font = new System.Drawing.Font("Tahoma", 9F, System.Drawing.FontStyle.Regular);
-            this.label1.Location = new System.Drawing.Point((10), (82));
+            this.label1.Location = new System.Drawing.Point(10, 82);
             this.label1.Name = "label1";
-            this.label1.Size = new System.Drawing.Size((210), (15));
+            this.label1.Size = new System.Drawing.Size(210, 15);
             this.label1.Text = "装箱箱号规则（正则，非专勿动）";
             // 
             // cmbOutCheck
@@ -260,26 +260,26 @@ namespace TalnoVan
             this.cmbOutCheck.Items.Add("不提示");
             this.cmbOutCheck.Items.Add("提示确认");
             this.cmbOutCheck.Items.Add("禁止上传");
-            this.cmbOutCheck.Location = new System.Drawing.Point((128), (214));
+            this.cmbOutCheck.Location = new System.Drawing.Point(128, 214);
             this.cmbOutCheck.Name = "cmbOutCheck";
-            this.cmbOutCheck.Size = new System.Drawing.Size((95), (21));
+            this.cmbOutCheck.Size = new System.Drawing.Size(95, 21);
             this.cmbOutCheck.TabIndex = 34;
             // 
             // label7
             // 
             this.label7.Font = new System.Drawing.Font("Tahoma", 9F, System.Drawing.FontStyle.Regular);
-            this.label7.Location = new System.Drawing.Point((128), (199));
+            this.label7.Location = new System.Drawing.Point(128, 199);
             this.label7.Name = "label7";
-            this.label7.Size = new System.Drawing.Size((107), (15));
+            this.label7.Size = new System.Drawing.Size(107, 15);
             this.label7.Text = "出库数量不一致";
             // 
             // frmSetting
             // 
-            this.AutoScaleDimensions = new System.Drawing.SizeF((float)(96F), (float)(96F));
+            this.AutoScaleDimensions = new System.Drawing.SizeF(96F, 96F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Dpi;
             this.AutoScroll = true;
             this.BackColor = System.Drawing.SystemColors.ActiveCaptionText;
-            this.ClientSize = new System.Drawing.Size((238), (269));
+            this.ClientSize = new System.Drawing.Size(238, 269);
             this.Controls.Add(this.label7);
             this.Controls.Add(this.cmbOutCheck);
             this.Controls.Add(this.txtBoxRegex);

@@ -48,7 +48,7 @@ namespace TalnoVan
             this.AutoScaleMode = AutoScaleMode.Dpi;
             this.BackColor = Color.Transparent;
             this.Name = "navButton";
-            this.Size = new Size(0x73, 50);
+            this.Size = new Size(115, 50);
             this.ResumeLayout(false);
         }
         public navButton()
@@ -65,10 +65,10 @@ namespace TalnoVan
         /// </summary>
         public void CalcLayout()
         {
-            this.m_imageRect = new Rectangle(2, 2, 0x2d, 0x2d);
+            this.m_imageRect = new Rectangle(2, 2, 45, 45);
             this.m_borderRect = new Rectangle(0, 0, base.Width - 1, base.Height - 1);
-            this.m_nameRect = new Rectangle(0x31, 12, (base.Width - 0x2d) - 2, 15);
-            this.m_descRect = new Rectangle(2, 0x2f, base.Width - 2, 15);
+            this.m_nameRect = new Rectangle(49, 12, base.Width - 45 - 2, 15);
+            this.m_descRect = new Rectangle(2, 47, base.Width - 2, 15);
         }
         protected override void OnPaint(PaintEventArgs e)
         {
