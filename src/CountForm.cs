@@ -120,7 +120,7 @@ namespace TalnoVan
 		}
 
 		/// <summary>
-		/// 扫描信息添加，pddt 为NULL时为无盒号处理，nodt为解析出来的数据
+		/// 扫描信息添加，htPd 为NULL时为无盒号处理，ndt为解析出来的数据
 		/// </summary>
 		private void addPd(Hashtable htPd, Hashtable ndt)	{
 			// Row layout is pid, name, pdno, code, capacity, barcode. Without a product match the
