@@ -412,13 +412,20 @@ namespace ErpStub
         }
 
         /// <summary>
-        /// Takes pieces of a product out of stock at a location, from its rows in turn; an empty
-        /// lot, date or capacity matches any row.
+        /// A product's stock rows; an empty lot, date or capacity matches any row.
+        /// </summary>
+        private List<JObject> StockRows(string pid, string lotno, string mdate, string capacity)
+        {
+            return Table("stock").Cast<JObject>().Where(r => (string)r["pid"] == pid && (lotno == "" || (string)r["lotno"] == lotno)
+                && (mdate == "" || (string)r["mdate"] == mdate) && (capacity == "" || (string)r["capacity"] == capacity)).ToList();
+        }
+
+        /// <summary>
+        /// Takes pieces of a product out of stock at a location, from its rows in turn.
         /// </summary>
         private void TakeStock(string location, string pid, int pieces, string lotno = "", string mdate = "", string capacity = "")
         {
-            foreach (JObject row in Table("stock").Cast<JObject>().Where(r => (string)r["location"] == location && (string)r["pid"] == pid
-                && (lotno == "" || (string)r["lotno"] == lotno) && (mdate == "" || (string)r["mdate"] == mdate) && (capacity == "" || (string)r["capacity"] == capacity)).ToList())
+            foreach (JObject row in StockRows(pid, lotno, mdate, capacity).Where(r => (string)r["location"] == location).ToList())
             {
                 int take = Math.Min(pieces, (int)row["qty"]);
                 AddStock(location, pid, (string)row["lotno"], (string)row["mdate"], (string)row["capacity"], -take);
@@ -447,9 +454,7 @@ namespace ErpStub
         private JObject StockOfProduct(Dictionary<string, string> form)
         {
             JArray data = new JArray();
-            foreach (JObject row in Table("stock").Cast<JObject>().Where(r => (string)r["pid"] == Get(form, "pid")
-                && (!form.ContainsKey("lotno") || (string)r["lotno"] == form["lotno"]) && (!form.ContainsKey("mdate") || (string)r["mdate"] == form["mdate"])
-                && (!form.ContainsKey("p") || (string)r["capacity"] == form["p"])))
+            foreach (JObject row in StockRows(Get(form, "pid"), Get(form, "lotno"), Get(form, "mdate"), Get(form, "p")))
             {
                 data.Add(new JArray((string)row["location"], (string)row["qty"], "0", (string)row["lotno"], (string)row["mdate"], (string)row["capacity"]));
             }
